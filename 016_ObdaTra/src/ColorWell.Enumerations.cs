@@ -1,0 +1,6 @@
+namespace ObdaTra
+{
+    public partial class ColorWell
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Drawing.Drawing2D;
+
+namespace ObdaTra
+{
+    public partial class ColorWell
+    {
+
+    }
+}

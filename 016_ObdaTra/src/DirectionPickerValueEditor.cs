@@ -1,0 +1,61 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using System.Windows.Forms.Design.Behavior;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Drawing.Drawing2D;
+
+namespace ObdaTra
+{
+  public class DirectionPickerValueEditor : UITypeEditor
+  {
+    private IWindowsFormsEditorService edSvc = null;
+    public DirectionPickerValueEditor()
+    {
+    }
+
+    public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, 
+     object value)
+    {
+      if(context != null && context.Instance != null)
+      {
+        if(provider != null)
+        {
+          this.edSvc = (IWindowsFormsEditorService) provider.GetService(typeof(IWindowsFormsEditorService));
+          if(edSvc != null)
+          {
+            DirectionPicker dp1 = new DirectionPicker();
+            dp1.BackColor = SystemColors.Control;
+            dp1.Dock = DockStyle.Fill;
+            dp1.ButtonDown += new EventHandler(this.ButtonDown);
+            if(value is DirectionType)
+            {
+              dp1.Direction = (DirectionType)value;
+            }
+            edSvc.DropDownControl(dp1);
+            value = dp1.Direction;
+          }
+        }
+      }
+      return value;
+    }
+
+    public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+    {
+      if(context != null && context.Instance != null)
+      {
+        return UITypeEditorEditStyle.DropDown;
+      }
+      return base.GetEditStyle(context);
+    }
+    private void ButtonDown(object sender, EventArgs e)
+    {
+      if(this.edSvc != null)
+      {
+        this.edSvc.CloseDropDown();
+      }
+    }
+  }
+}
