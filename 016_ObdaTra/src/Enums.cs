@@ -1,3 +1,7 @@
+using System;
+using System.ComponentModel;
+using System.Drawing.Design;
+
 namespace ObdaTra
 {
     /// <summary>
@@ -240,5 +244,91 @@ namespace ObdaTra
         /// Display the number value.
         /// </summary>
         Value
+    }
+
+    /// <summary>
+    /// The style of a control's border; the Fixed3D members match Border3DStyle.
+    /// </summary>
+    public enum BorderStyleEx
+    {
+        None, FixedSingle, Fixed3DAdjust, Fixed3DBump, Fixed3DEtched, Fixed3DFlat, Fixed3DRaised,
+        Fixed3DRaisedInner, Fixed3DRaisedOuter, Fixed3DSunken, Fixed3DSunkenInner, Fixed3DSunkenOuter
+    }
+
+    /// <summary>
+    /// The sides of a control on which its border is drawn; the values match Border3DSide.
+    /// </summary>
+    [Flags]
+    [Editor(typeof(BorderSideEditor), typeof(UITypeEditor))]
+    public enum BorderSide
+    {
+        Left = 1, Top = 2, Right = 4, Bottom = 8, All = Left | Top | Right | Bottom
+    }
+
+    /// <summary>
+    /// A solid colour, or a gradient from the first colour to the second.
+    /// </summary>
+    [Editor(typeof(ColorStyleEditor), typeof(UITypeEditor))]
+    public enum ColorStyle
+    {
+        Solid, Horizontal, Vertical
+    }
+
+    /// <summary>
+    /// The dash style of a line.
+    /// </summary>
+    [Editor(typeof(LineStyleEditor), typeof(UITypeEditor))]
+    public enum LineStyle
+    {
+        Solid, Dash, Dot, DashDot, DashDotDot
+    }
+
+    /// <summary>
+    /// Whether a grid of cells is drawn over the content.
+    /// </summary>
+    public enum GridStyle
+    {
+        None, Lines
+    }
+
+    /// <summary>
+    /// How the text of a marquee moves.
+    /// </summary>
+    public enum AnimationEffect
+    {
+        MoveLeft, MoveRight, MoveUp, MoveDown, Laser
+    }
+
+    /// <summary>
+    /// Where a popup shows relative to its control.
+    /// </summary>
+    public enum PopupPosition
+    {
+        Bottom, Top, Left, Right, Center
+    }
+
+    /// <summary>
+    /// A direction picked; the zones are laid out as on a numeric keypad.
+    /// </summary>
+    public enum DirectionType
+    {
+        None, Center, Up, Down, Left, Right, UpLeft, UpRight, DownLeft, DownRight
+    }
+
+    /// <summary>
+    /// The style of the lines drawn beside a label's text.
+    /// </summary>
+    public enum BevelLineStyle
+    {
+        None, Single, Raised, Sunken
+    }
+
+    /// <summary>
+    /// A simple shape.
+    /// </summary>
+    [Editor(typeof(ShapeTypeEditor), typeof(UITypeEditor))]
+    public enum ShapeType
+    {
+        Rectangle, Ellipse, Triangle, Rhombus
     }
 }

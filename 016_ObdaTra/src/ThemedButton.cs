@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SubSonicEditor;
 
 namespace ObdaTra {
     class ThemedButton : System.Windows.Forms.Button

@@ -1,0 +1,31 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using ObdaTra;
+
+namespace Example
+{
+    /// <summary>
+    /// One form hosting each public control of the library that no demo shows.
+    /// </summary>
+    public class ExampleForm : Form
+    {
+        public ExampleForm()
+        {
+            Text = "ObdaTra example";
+            ClientSize = new Size(640, 420);
+            FlowLayoutPanel panel = new FlowLayoutPanel();
+            panel.Dock = DockStyle.Fill;
+            panel.Controls.Add(new DigitalClock());
+            panel.Controls.Add(new ColorCustomPicker());
+            Controls.Add(panel);
+        }
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new ExampleForm());
+        }
+    }
+}
