@@ -52,7 +52,7 @@ namespace Marquee
 
             #region marquee1
 
-            this.marquee1.BorderStyle = BorderStyle.FixedSingle;
+            this.marquee1.BorderStyle = BorderStyleEx.FixedSingle;
             this.marquee1.Location = new Point(0x10, 0x10);
             this.marquee1.Name = "marquee1";
             this.marquee1.Size = new Size(0x100, 0x14);
@@ -64,10 +64,10 @@ namespace Marquee
             #region marquee2
             
             this.marquee2.BackColor = Color.FromArgb(0xff, 0x80, 0x80);
-            this.marquee2.BackColorOne = Color.FromArgb(0xff, 0x80, 0x80);
-            this.marquee2.BackColorTwo = Color.FromArgb(0x80, 0x80, 0xff);
-            this.marquee2.BorderStyle = BorderStyle.FixedSingle;
-            this.marquee2.GradientStyle = GradientStyle.Horizontal;
+            this.marquee2.BackColor1 = Color.FromArgb(0xff, 0x80, 0x80);
+            this.marquee2.BackColor2 = Color.FromArgb(0x80, 0x80, 0xff);
+            this.marquee2.BorderStyle = BorderStyleEx.FixedSingle;
+            this.marquee2.BackColorStyle = ColorStyle.Horizontal;
             this.marquee2.Location = new Point(0x130, 0x10);
             this.marquee2.Name = "marquee2";
             this.marquee2.Size = new Size(0x100, 0x14);
@@ -79,55 +79,55 @@ namespace Marquee
             #region marquee3
 
             this.marquee3.BackColor = Color.Yellow;
-            this.marquee3.BackColorOne = Color.Yellow;
-            this.marquee3.BackColorTwo = Color.Lime;
-            this.marquee3.GradientStyle = GradientStyle.Vertical;
+            this.marquee3.BackColor1 = Color.Yellow;
+            this.marquee3.BackColor2 = Color.Lime;
+            this.marquee3.BackColorStyle = ColorStyle.Vertical;
             this.marquee3.Location = new Point(0x10, 0x38);
             this.marquee3.Name = "marquee3";
             this.marquee3.Size = new Size(0x100, 0x30);
             this.marquee3.TabIndex = 2;
             this.marquee3.Text = "Hello World !\r\nThis is Marquee - A Component in ObdaTra.\r\nThe text moving direction can be easily set.";
-            this.marquee3.TextMoveDirection = TextMoveDirection.BottomToTop;
+            this.marquee3.AnimationEffect = AnimationEffect.MoveUp;
             
             #endregion
 
             #region marquee4
             
             this.marquee4.BackColor = Color.Yellow;
-            this.marquee4.BackColorOne = Color.Yellow;
-            this.marquee4.BackColorTwo = Color.FromArgb(0x80, 0x80, 0xff);
-            this.marquee4.GradientStyle = GradientStyle.LinearBackward;
+            this.marquee4.BackColor1 = Color.Yellow;
+            this.marquee4.BackColor2 = Color.FromArgb(0x80, 0x80, 0xff);
+            this.marquee4.BackColorStyle = ColorStyle.Vertical;
             this.marquee4.Location = new Point(0x130, 0x38);
             this.marquee4.Name = "marquee4";
             this.marquee4.Size = new Size(0x100, 0x30);
             this.marquee4.TabIndex = 3;
             this.marquee4.Text = "Hello World !\r\nThis is Marquee - A Component in ObdaTra.\r\nThe text moving direction can be easily set.";
-            this.marquee4.TextMoveDirection = TextMoveDirection.TopToBottom;
+            this.marquee4.AnimationEffect = AnimationEffect.MoveDown;
 
             #endregion
 
             #region marquee5
 
             this.marquee5.BackColor = Color.FromArgb(0x80, 0x80, 0xff);
-            this.marquee5.BackColorOne = Color.FromArgb(0x80, 0x80, 0xff);
-            this.marquee5.BackColorTwo = Color.FromArgb(0xff, 0x80, 0x80);
-            this.marquee5.GradientStyle = GradientStyle.Horizontal;
+            this.marquee5.BackColor1 = Color.FromArgb(0x80, 0x80, 0xff);
+            this.marquee5.BackColor2 = Color.FromArgb(0xff, 0x80, 0x80);
+            this.marquee5.BackColorStyle = ColorStyle.Horizontal;
             this.marquee5.Location = new Point(0x10, 120);
             this.marquee5.Name = "marquee5";
             this.marquee5.Size = new Size(0x100, 20);
             this.marquee5.TabIndex = 4;
             this.marquee5.Text = "Hello World !\r\nThis is Marquee - A Component in ObdaTra.\r\nThe text moving direction can be easily set.";
-            this.marquee5.TextMoveDirection = TextMoveDirection.RightToLeft;
+            this.marquee5.AnimationEffect = AnimationEffect.MoveLeft;
 
             #endregion
 
             #region marquee6
 
             this.marquee6.BackColor = Color.Yellow;
-            this.marquee6.BackColorOne = Color.Yellow;
-            this.marquee6.BackColorTwo = Color.Lime;
+            this.marquee6.BackColor1 = Color.Yellow;
+            this.marquee6.BackColor2 = Color.Lime;
             this.marquee6.FreezeUnderMouse = true;
-            this.marquee6.GradientStyle = GradientStyle.Horizontal;
+            this.marquee6.BackColorStyle = ColorStyle.Horizontal;
             this.marquee6.Location = new Point(0x130, 120);
             this.marquee6.Name = "marquee6";
             this.marquee6.Size = new Size(0x100, 20);
@@ -139,17 +139,17 @@ namespace Marquee
             #region marquee7
 
             this.marquee7.BackColor = Color.Yellow;
-            this.marquee7.BackColorOne = Color.Yellow;
-            this.marquee7.BackColorTwo = Color.Lime;
+            this.marquee7.BackColor1 = Color.Yellow;
+            this.marquee7.BackColor2 = Color.Lime;
             this.marquee7.BackgroundImage = (Image) manager.GetObject("marquee7.BackgroundImage");
             this.marquee7.ForeColor = Color.Red;
-            this.marquee7.GradientStyle = GradientStyle.Horizontal;
+            this.marquee7.BackColorStyle = ColorStyle.Horizontal;
             this.marquee7.Location = new Point(0x10, 160);
             this.marquee7.Name = "marquee7";
             this.marquee7.Size = new Size(0x100, 0x98);
             this.marquee7.TabIndex = 6;
             this.marquee7.Text = "Since the text font and color can be \r\neasily set, you can make the Marquee control \r\nmore attractive and interesting.";
-            this.marquee7.TextMoveDirection = TextMoveDirection.BottomToTop;
+            this.marquee7.AnimationEffect = AnimationEffect.MoveUp;
             this.marquee7.TextRefresh += new EventHandler(this.marquee7_TextRefresh);
 
             #endregion
@@ -157,16 +157,16 @@ namespace Marquee
             #region marquee8
 
             this.marquee8.BackColor = Color.Yellow;
-            this.marquee8.BackColorOne = Color.Yellow;
-            this.marquee8.BackColorTwo = Color.Lime;
+            this.marquee8.BackColor1 = Color.Yellow;
+            this.marquee8.BackColor2 = Color.Lime;
             this.marquee8.BackgroundImage = (Image) manager.GetObject("marquee8.BackgroundImage");
-            this.marquee8.GradientStyle = GradientStyle.Horizontal;
+            this.marquee8.BackColorStyle = ColorStyle.Horizontal;
             this.marquee8.Location = new Point(0x130, 160);
             this.marquee8.Name = "marquee8";
             this.marquee8.Size = new Size(0x100, 0x98);
             this.marquee8.TabIndex = 7;
             this.marquee8.Text = "You can change the attributes of Marquee,\r\nincluding the text and the background image,\r\nby handling the TextRefresh event.";
-            this.marquee8.TextMoveDirection = TextMoveDirection.BottomToTop;
+            this.marquee8.AnimationEffect = AnimationEffect.MoveUp;
             this.marquee8.TextRefresh += new EventHandler(this.marquee8_TextRefresh);
             
             #endregion

@@ -68,42 +68,153 @@ namespace ObdaTra{
 				);
 			// The default interval is 100 ms, which gives about ten animation steps per second.
 			this.timer.Interval=100;
-			// No SynchronizingObject is set, so System.Timers.Timer raises Elapsed on a
-			// thread-pool thread rather than the UI thread.
-			this.timer.Elapsed+=new ElapsedEventHandler(
-				delegate(object sender,System.Timers.ElapsedEventArgs e){
-					if(!frozen){
-						if(this.gridStyle==GridStyle.None){
-							// Laser advances offset once per six ticks. laserStep counts 0,1,...,5
-							// and wraps to 0. At 30 ms per tick, one letter arrives about every
-							// 180 ms.
-							if(this.animationEffect==AnimationEffect.Laser){
-								this.laserStep=this.laserStep+1;
-				               	if(this.laserStep>5){
-				                   	this.laserStep=0;
-				                   	this.offset=this.offset+1;
-				               	}
-							}else{
-								this.offset++;
-							}
-						}else{
-							// With a grid, the text moves by a whole cell each tick, so it stays
-							// aligned to the cells. GridWidth 2 gives offset 0, 2, 4, and so on.
-							if(this.animationEffect==AnimationEffect.MoveLeft||this.animationEffect==AnimationEffect.MoveRight){
-								this.offset=this.offset+this.gridWidth;
-							}else if(this.animationEffect==AnimationEffect.MoveUp||this.animationEffect==AnimationEffect.MoveDown){
-								this.offset=this.offset+this.gridHeight;
-							}
-						}
-						this.Invalidate();
-					}
-				}
-				);
+			// With the control as SynchronizingObject, Elapsed runs on the UI thread once the
+			// handle exists, so TextRefresh handlers may change the control.
+			this.timer.SynchronizingObject=this;
+			this.timer.Elapsed+=new ElapsedEventHandler(delegate(object sender,System.Timers.ElapsedEventArgs e){ this.Step(); });
 			// The animation runs as soon as the control is constructed. Stop and Start only pause
 			// and resume the timer.
 			this.timer.Start();
 		}
 		#region Methods
+		protected override void Dispose(bool disposing){
+			if(disposing){ this.timer.Stop();this.timer.Dispose(); }
+			base.Dispose(disposing);
+		}
+		/// <summary>
+		/// One animation step: unless frozen, offset advances, and when the text has passed,
+		/// the pass starts again and TextRefresh is raised.
+		/// </summary>
+		internal void Step(){
+			if(frozen){ return; }
+			// Laser advances offset once per six ticks, grid or not. laserStep counts
+			// 0,1,...,5 and wraps to 0. At 30 ms per tick, one letter arrives about every 180 ms.
+			if(this.animationEffect==AnimationEffect.Laser){
+				this.laserStep=this.laserStep+1;
+				if(this.laserStep>5){
+					this.laserStep=0;
+					this.offset=this.offset+1;
+				}
+			}else if(this.gridStyle==GridStyle.None){
+				this.offset++;
+			}else{
+				// With a grid, the text moves by a whole cell each tick, so it stays
+				// aligned to the cells. GridWidth 2 gives offset 0, 2, 4, and so on.
+				if(this.animationEffect==AnimationEffect.MoveLeft||this.animationEffect==AnimationEffect.MoveRight){
+					this.offset=this.offset+this.gridWidth;
+				}else{
+					this.offset=this.offset+this.gridHeight;
+				}
+			}
+			if(this.offset>this.PassLength){
+				this.offset=0;
+				this.laserStep=0;
+				this.OnTextRefresh(EventArgs.Empty);
+			}
+			this.Invalidate();
+		}
+		/// <summary>
+		/// The offset at which the text has passed: its width or height plus the content's for the
+		/// moves, the number of letters plus a pause of ten letters for Laser.
+		/// </summary>
+		internal int PassLength{
+			get{
+				Size text=this.TextSize;
+				switch(this.animationEffect){
+					case AnimationEffect.MoveLeft:
+					case AnimationEffect.MoveRight: return this.ContentRectangle.Width+text.Width;
+					case AnimationEffect.MoveUp:
+					case AnimationEffect.MoveDown: return this.ContentRectangle.Height+text.Height;
+					default: return this.GetTotalTextLength()+10;
+				}
+			}
+		}
+		/// <summary>
+		/// The lines joined into one for the horizontal moves.
+		/// </summary>
+		private string SingleLine{
+			get{ return string.Join("   ",(string[])this.textLines.ToArray(typeof(string))); }
+		}
+		/// <summary>
+		/// The size of the text as the current effect lays it out: one line for the horizontal
+		/// moves, the lines stacked for the others.
+		/// </summary>
+		internal Size TextSize{
+			get{
+				if(this.animationEffect==AnimationEffect.MoveLeft||this.animationEffect==AnimationEffect.MoveRight){
+					return new Size(TextRenderer.MeasureText(this.SingleLine,this.Font).Width,this.Font.Height);
+				}
+				int width=0;
+				for(int i=0;i<this.textLines.Count;i++){
+					width=Math.Max(width,TextRenderer.MeasureText(this.GetTextPiece(i),this.Font).Width);
+				}
+				return new Size(width,this.Font.Height*this.textLines.Count);
+			}
+		}
+		/// <summary>
+		/// Where the text's top left corner stands at the current offset.
+		/// </summary>
+		internal Point TextOrigin{
+			get{
+				Rectangle r=this.ContentRectangle;
+				Size text=this.TextSize;
+				int x=r.X+(r.Width-text.Width)/2;
+				int y=r.Y+(r.Height-text.Height)/2;
+				switch(this.animationEffect){
+					case AnimationEffect.MoveLeft: x=r.Right-this.offset; break;
+					case AnimationEffect.MoveRight: x=r.X-text.Width+this.offset; break;
+					case AnimationEffect.MoveUp: y=r.Bottom-this.offset; break;
+					case AnimationEffect.MoveDown: y=r.Y-text.Height+this.offset; break;
+				}
+				return new Point(x,y);
+			}
+		}
+		protected override void OnPaint(PaintEventArgs pe){
+			base.OnPaint(pe);
+			Rectangle r=this.ContentRectangle;
+			if(r.Width<1||r.Height<1){ return; }
+			Graphics g=pe.Graphics;
+			g.SetClip(r);
+			Point p=this.TextOrigin;
+			Size text=this.TextSize;
+			using(Brush br=DrawingHelpers.CreateStyleBrush(new Rectangle(p,text),this.foreColorStyle,this.ForeColor,this.foreColor2))
+			using(StringFormat sf=new StringFormat(StringFormat.GenericTypographic)){
+				sf.FormatFlags|=StringFormatFlags.MeasureTrailingSpaces;
+				if(this.animationEffect==AnimationEffect.MoveLeft||this.animationEffect==AnimationEffect.MoveRight){
+					g.DrawString(this.SingleLine,this.Font,br,p.X,p.Y,sf);
+				}else if(this.animationEffect==AnimationEffect.Laser){
+					// Letters before offset stand in place; the letter at offset flies in from
+					// the bottom centre.
+					int n=0;
+					for(int i=0;i<this.textLines.Count;i++){
+						string line=this.GetTextPiece(i);
+						float lineX=r.X+(r.Width-g.MeasureString(line,this.Font,PointF.Empty,sf).Width)/2;
+						float y=p.Y+i*this.Font.Height;
+						for(int c=0;c<line.Length;c++,n++){
+							float x=lineX+g.MeasureString(line.Substring(0,c),this.Font,PointF.Empty,sf).Width;
+							if(n<this.offset){ g.DrawString(line[c].ToString(),this.Font,br,x,y,sf); }
+							else if(n==this.offset){ this.DrawLaserChar(g,this.Font,br,sf,line[c],r.X+r.Width/2,r.Bottom,x,y); }
+						}
+					}
+				}else{
+					for(int i=0;i<this.textLines.Count;i++){
+						string line=this.GetTextPiece(i);
+						int x=r.X+(r.Width-TextRenderer.MeasureText(line,this.Font).Width)/2;
+						g.DrawString(line,this.Font,br,x,p.Y+i*this.Font.Height,sf);
+					}
+				}
+			}
+			if(this.gridStyle!=GridStyle.None){
+				using(Pen v=new Pen(this.vGridLineColor,this.vGridLineWidth))
+				using(Pen h=new Pen(this.hGridLineColor,this.hGridLineWidth)){
+					v.DashStyle=DrawingHelpers.ToDashStyle(this.vGridLineStyle);
+					h.DashStyle=DrawingHelpers.ToDashStyle(this.hGridLineStyle);
+					for(int x=r.X;x<r.Right&&this.gridWidth>0;x+=this.gridWidth){ g.DrawLine(v,x,r.Y,x,r.Bottom); }
+					for(int y=r.Y;y<r.Bottom&&this.gridHeight>0;y+=this.gridHeight){ g.DrawLine(h,r.X,y,r.Right,y); }
+				}
+			}
+			g.ResetClip();
+		}
 		public override string ToString(){ return "ObdaTra.Marquee, Text: "+this.Text; }
 		/// <summary>
 		/// Sums the character counts of all split lines. The index always stays in range, so
