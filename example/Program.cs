@@ -16,7 +16,9 @@ namespace Example
             ClientSize = new Size(640, 420);
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.Dock = DockStyle.Fill;
-            panel.Controls.Add(new DigitalClock());
+            DigitalClock clock = new DigitalClock();
+            clock.Size = new Size(220, 60);
+            panel.Controls.Add(clock);
             panel.Controls.Add(new ColorCustomPicker());
             Controls.Add(panel);
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 
 /// <summary>
@@ -14,6 +15,17 @@ static class Demo
 
     public static object Call(object owner, string name, params object[] args)
     {
-        return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
+        foreach (MethodInfo method in owner.GetType().GetMethods(Any))
+        {
+            ParameterInfo[] ps = method.GetParameters();
+            if (method.Name != name || ps.Length != args.Length)
+                continue;
+            bool fits = true;
+            for (int i = 0; i < ps.Length; i++)
+                fits &= args[i] == null || ps[i].ParameterType.IsInstanceOfType(args[i]);
+            if (fits)
+                return method.Invoke(owner, args);
+        }
+        throw new MissingMethodException(name);
     }
 }

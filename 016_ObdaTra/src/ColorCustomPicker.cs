@@ -312,11 +312,10 @@ namespace ObdaTra
 			SetPictureColor(0.5);
 			UpdateBar();
 
-			// With z=94: 1 - 94/189 ≈ 0.503, times 240 is 120.7, and the cast truncates to 120.
-			// lumValue is set before Text, so the handler sees no change and raises no event.
-			double lum = 1 - (z / (this.pictureBar.Height - 1.0));
-			lumValue = (int)(240*lum);
-			this.textBox3.Text = lumValue.ToString();
+			// The boxes, the crosshair, the marker and the swatch start on the initial colour.
+			UpdateCrosshair();
+			UpdateBar();
+			this.panel1.BackColor = color;
 		}
 
 		/// <summary>
@@ -388,7 +387,6 @@ namespace ObdaTra
 		/// <returns>A Color equivalent of h, s, l.</returns>
 		private Color GetColorFrom(int h, int s, int l)
 		{
-			if(s == 0) return(Color.FromArgb(0, 0, 0));
 			double H = h / 240.0;
 			double S = s / 240.0;
 			double L = l / 240.0;
@@ -404,7 +402,7 @@ namespace ObdaTra
 		/// <returns>A Color equivalent of h, s, l.</returns>
 		private Color GetColorFrom(double h, double s, double l)
 		{
-			if(s == 0) return(Color.FromArgb(0, 0, 0));
+			if(s == 0) return(Color.FromArgb((int)Math.Round(l*255), (int)Math.Round(l*255), (int)Math.Round(l*255)));
 			double t2;
 			// Worked example: h=0, s=1, l=0.5 gives t2=1 and t1=0. Red uses t3=1/3 and gets 1.
 			// Green uses 0 and gets 0. Blue wraps -1/3 to 2/3 and gets 0. The result is (255,0,0).
@@ -802,7 +800,6 @@ namespace ObdaTra
 					SelectedColor = Color.FromArgb(redValue, 
 						greenValue, blueValue);
 					UpdateText();
-					this.OnColor_Changed(System.EventArgs.Empty);
 				}
 			}
 			catch
@@ -833,7 +830,6 @@ namespace ObdaTra
 					SelectedColor = Color.FromArgb(redValue, 
 						greenValue, blueValue);
 					UpdateText();
-					this.OnColor_Changed(System.EventArgs.Empty);
 				}
 			}
 			catch
@@ -864,7 +860,6 @@ namespace ObdaTra
 					SelectedColor = Color.FromArgb(redValue, 
 						greenValue, blueValue);
 					UpdateText();
-					this.OnColor_Changed(System.EventArgs.Empty);
 				}
 			}
 			catch

@@ -233,6 +233,85 @@ namespace ObdaTra
             return this.cRect;
         }
 
+        /// <summary>
+        /// The segments lit for each digit, as bits a (top), b (upper right), c (lower right),
+        /// d (bottom), e (lower left), f (upper left) and g (middle) from bit 0 up.
+        /// </summary>
+        internal static readonly int[] DigitSegments = { 0x3F, 0x06, 0x5B, 0x4F, 0x66, 0x6D, 0x7D, 0x07, 0x7F, 0x6F };
+
+        /// <summary>
+        /// The time shown: local time, or UTC moved by TimeZoneHour and TimeZoneMinute when the
+        /// hour is not -100.
+        /// </summary>
+        internal DateTime DisplayTime(DateTime utcNow)
+        {
+            if (this.timeZoneHour == -100)
+                return utcNow.ToLocalTime();
+            int minute = this.timeZoneMinute == -100 ? 0 : this.timeZoneMinute;
+            return utcNow.AddHours(this.timeZoneHour).AddMinutes(this.timeZoneHour < 0 ? -minute : minute);
+        }
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            base.OnPaint(pe);
+            string text = DisplayTime(DateTime.UtcNow).ToString(this.dateTimeFormat);
+            Rectangle rect = ClientRect();
+            if (rect.Width < 1 || rect.Height < 1 || text.Length == 0)
+                return;
+            // A digit cell is half as wide as it is high; separators take one segment width.
+            int digitWidth = rect.Height / 2;
+            int width = 0;
+            foreach (char c in text)
+                width += (char.IsDigit(c) || c == ' ' ? digitWidth : this.segmentWidth) + this.digitGap;
+            float x = rect.X + Math.Max(0, (rect.Width - width + this.digitGap) / 2);
+            Color unlit = Color.FromArgb(Math.Max(0, Math.Min(255, this.digitBackVisibility)), ForeColor);
+            using (Brush on = DrawingHelpers.CreateStyleBrush(rect, this.foreStyle, ForeColor, this.foreColor2))
+            using (Brush off = new SolidBrush(unlit))
+            {
+                foreach (char c in text)
+                {
+                    if (char.IsDigit(c) || c == ' ')
+                    {
+                        int lit = c == ' ' ? 0 : DigitSegments[c - '0'];
+                        for (int segment = 0; segment < 7; segment++)
+                            pe.Graphics.FillRectangle((lit & (1 << segment)) != 0 ? on : off, SegmentRectangle(segment, x, rect.Y, digitWidth, rect.Height));
+                        x += digitWidth + this.digitGap;
+                    }
+                    else
+                    {
+                        if (c == ':' || c == '.')
+                        {
+                            for (int dot = c == ':' ? 1 : 3; dot <= 3; dot += 2)
+                                pe.Graphics.FillRectangle(on, x, rect.Y + rect.Height * dot / 4 - this.segmentWidth / 2f, this.segmentWidth, this.segmentWidth);
+                        }
+                        else if (c == '-')
+                        {
+                            pe.Graphics.FillRectangle(on, x, rect.Y + (rect.Height - this.segmentWidth) / 2f, this.segmentWidth, this.segmentWidth);
+                        }
+                        x += this.segmentWidth + this.digitGap;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Segment a..g of a digit cell, segmentGap away from its neighbours.
+        /// </summary>
+        private RectangleF SegmentRectangle(int segment, float x, float y, float width, float height)
+        {
+            float w = this.segmentWidth, gap = this.segmentGap, half = (height - w) / 2;
+            switch (segment)
+            {
+                case 0: return new RectangleF(x + w + gap, y, width - 2 * (w + gap), w);
+                case 1: return new RectangleF(x + width - w, y + w + gap, w, half - w - 2 * gap + w / 2);
+                case 2: return new RectangleF(x + width - w, y + half + w / 2 + gap, w, half - w - 2 * gap + w / 2);
+                case 3: return new RectangleF(x + w + gap, y + height - w, width - 2 * (w + gap), w);
+                case 4: return new RectangleF(x, y + half + w / 2 + gap, w, half - w - 2 * gap + w / 2);
+                case 5: return new RectangleF(x, y + w + gap, w, half - w - 2 * gap + w / 2);
+                default: return new RectangleF(x + w + gap, y + half, width - 2 * (w + gap), w);
+            }
+        }
+
         protected override void OnPaintBackground(PaintEventArgs pe)
         {
             // The base paints first. The fill is skipped when a BackgroundImage is set, so the
