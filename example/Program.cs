@@ -20,6 +20,12 @@ namespace Example
             clock.Size = new Size(220, 60);
             panel.Controls.Add(clock);
             panel.Controls.Add(new ColorCustomPicker());
+            TextBox target = new TextBox();
+            NumericKeyPadButton keyPadButton = new NumericKeyPadButton();
+            keyPadButton.TextBox = target;
+            panel.Controls.Add(target);
+            panel.Controls.Add(keyPadButton);
+            panel.Controls.Add(new NumericKeyPadTextBox());
             Controls.Add(panel);
         }
 

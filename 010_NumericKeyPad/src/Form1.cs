@@ -101,7 +101,7 @@ namespace NumericKeyPad {
 			// numericKeyPad5
 			// 
 			this.numericKeyPad5.BackColor = System.Drawing.SystemColors.Control;
-			this.numericKeyPad5.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this.numericKeyPad5.BorderStyle = ObdaTra.BorderStyleEx.None;
 			this.numericKeyPad5.ButtonFlat = true;
 			this.numericKeyPad5.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
 			this.numericKeyPad5.ForeColor = System.Drawing.Color.Blue;
@@ -113,7 +113,7 @@ namespace NumericKeyPad {
 			// numericKeyPad6
 			// 
 			this.numericKeyPad6.BackColor = System.Drawing.Color.Aqua;
-			this.numericKeyPad6.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.numericKeyPad6.BorderStyle = ObdaTra.BorderStyleEx.FixedSingle;
 			this.numericKeyPad6.ButtonFlat = true;
 			this.numericKeyPad6.ButtonGap = 3;
 			this.numericKeyPad6.Font = new System.Drawing.Font("Arial Black", 6F);
@@ -125,7 +125,7 @@ namespace NumericKeyPad {
 			// 
 			// numericKeyPad7
 			// 
-			this.numericKeyPad7.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this.numericKeyPad7.BorderStyle = ObdaTra.BorderStyleEx.None;
 			this.numericKeyPad7.ButtonFlat = true;
 			this.numericKeyPad7.ButtonGap = 1;
 			this.numericKeyPad7.Font = new System.Drawing.Font("Times New Roman", 8F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));

@@ -41,6 +41,7 @@ namespace ObdaTra
 			// Win32Methods; Teal pixels become transparent.
 			mBitmapButton = new Bitmap(typeof(Win32Methods),"Resources.NumericKeyPadButton.bmp");					
 			mBitmapButton.MakeTransparent( Color.Teal );
+			this.Image = mBitmapButton;
 
 			// Not selectable, so clicking the button does not pull focus away from the attached
 			// text box.
