@@ -26,6 +26,12 @@ namespace Example
             panel.Controls.Add(target);
             panel.Controls.Add(keyPadButton);
             panel.Controls.Add(new NumericKeyPadTextBox());
+            TextBox keyboardTarget = new TextBox();
+            KeyboardButton keyboardButton = new KeyboardButton();
+            keyboardButton.TextBox = keyboardTarget;
+            panel.Controls.Add(keyboardTarget);
+            panel.Controls.Add(keyboardButton);
+            panel.Controls.Add(new KeyboardTextBox());
             Controls.Add(panel);
         }
 

@@ -27,6 +27,7 @@ namespace ObdaTra
 		{
 			bitmap = new Bitmap(typeof(Win32Methods), "Resources.KeyboardButton.bmp");
 			bitmap.MakeTransparent(Color.Teal);
+			this.Image = bitmap;
 
 			// With Selectable off, clicking the button does not move focus to it, so the caret
 			// stays in the text box.

@@ -16,6 +16,28 @@ namespace ObdaTra
 		
 		private System.ComponentModel.Container components = null;
 
+		/// <summary>
+		/// A borderless popup sized to its Keyboard. The Keyboard's TextBox stays unset: the
+		/// button or text box that owns the popup types each key itself.
+		/// </summary>
+		internal KeyboardPopup(Control associated)
+		{
+			associatedControl = associated;
+			appKeyboard = new ObdaTra.Keyboard();
+			this.FormBorderStyle = FormBorderStyle.None;
+			this.ShowInTaskbar = false;
+			this.StartPosition = FormStartPosition.Manual;
+			this.ClientSize = appKeyboard.Size;
+			appKeyboard.Dock = DockStyle.Fill;
+			this.Controls.Add(appKeyboard);
+			associatedControl.VisibleChanged += new EventHandler(associatedControl_VisibleChanged);
+		}
+
+		internal ObdaTra.Keyboard Keyboard
+		{
+			get { return appKeyboard; }
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing && components != null )
