@@ -334,7 +334,7 @@ namespace DirectionPicker
 			// panel is still repainted.
 			switch (picker1.Direction)
 			{
-				case DirectionType.Reset:
+				case DirectionType.Center:
 				{
 					this.x = 0;
 					this.y = 0;

@@ -34,6 +34,8 @@ namespace ObdaTra
 
             // A held button repeats its down event every 200 ms until OnButtonUp stops the timer.
             repeatTimer.Interval = 200;
+            // ButtonPress handlers touch controls, so the repeat is raised on the UI thread.
+            repeatTimer.SynchronizingObject = this;
             repeatTimer.Elapsed += OnTimerElapsed;
 
             // Hook up focus/blur event handlers to invalidate

@@ -333,7 +333,7 @@ namespace ObdaTra
             // directionPad1
             // 
             this.picker.ArrowSize = 6;
-            this.picker.BorderStyle = BorderStyleEx.Enclosed3DRaised;
+            this.picker.BorderStyle = BorderStyleEx.Fixed3DRaised;
             this.picker.Dock = System.Windows.Forms.DockStyle.Fill;
             this.picker.Name = "directionPad1";
             this.picker.TabIndex = 0;

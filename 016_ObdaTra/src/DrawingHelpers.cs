@@ -77,6 +77,40 @@ namespace ObdaTra
         }
 
         /// <summary>
+        /// An arrow around (centerX, centerY) pointing the way of a keypad zone (8 up, 2 down,
+        /// 4 left, 6 right, 7 9 1 3 the diagonals), with a tail when tailVisible, filled when
+        /// fillSolid and outlined in border; zone 5 gets a round centre mark.
+        /// </summary>
+        public static void DrawDirectionMarker(Graphics g, Color fill, Color border, int borderWidth, int centerX, int centerY, int size, int zone, bool fillSolid, bool tailVisible, bool centerButtonVisible)
+        {
+            PointF[] shape;
+            if (zone == 5)
+            {
+                shape = new PointF[16];
+                for (int i = 0; i < shape.Length; i++)
+                    shape[i] = new PointF(centerX + size * (float)Math.Cos(i * Math.PI / 8), centerY + size * (float)Math.Sin(i * Math.PI / 8));
+            }
+            else
+            {
+                float dx = (zone - 1) % 3 - 1, dy = 1 - (zone - 1) / 3;
+                float length = (float)Math.Sqrt(dx * dx + dy * dy);
+                dx /= length; dy /= length;
+                // Along the arrow (a) and across it (c), from the centre.
+                Func<float, float, PointF> at = (a, c) => new PointF(centerX + dx * a - dy * c, centerY + dy * a + dx * c);
+                float head = tailVisible ? 0 : -size * 0.75f;
+                if (tailVisible)
+                    shape = new[] { at(size * 1.5f, 0), at(head, size * 1.2f), at(head, size * 0.45f), at(-size * 1.5f, size * 0.45f), at(-size * 1.5f, -size * 0.45f), at(head, -size * 0.45f), at(head, -size * 1.2f) };
+                else
+                    shape = new[] { at(size * 0.75f, 0), at(head, size * 1.2f), at(head, -size * 1.2f) };
+            }
+            if (fillSolid)
+                using (Brush brush = new SolidBrush(fill))
+                    g.FillPolygon(brush, shape);
+            using (Pen pen = new Pen(border, borderWidth))
+                g.DrawPolygon(pen, shape);
+        }
+
+        /// <summary>
         /// Whether the mouse is over the control (a control or a popup form).
         /// </summary>
         public static bool IsMouseOverControl(Control control)
