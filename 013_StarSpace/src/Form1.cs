@@ -89,12 +89,12 @@ namespace StarSpace
 			this.starSpace2.TabStop = false;
 			this.starSpace2.Text = "Hello Galaxy !\r\n This is StarSpace -\r\nA Component in ObdaTra.";
 			this.starSpace2.WidthPercentEnd = 250;
-			this.starSpace2.WidthPercentStart = 50;
+			this.starSpace2.WidthPercentBegin = 50;
 			// 
 			// starSpace3
 			// 
 			this.starSpace3.FreezeUnderMouse = true;
-			this.starSpace3.HorizontalSpeed = 1;
+			this.starSpace3.BackHorizontalSpeed = 1;
 			this.starSpace3.Location = new System.Drawing.Point(8, 168);
 			this.starSpace3.Name = "starSpace3";
 			this.starSpace3.Size = new System.Drawing.Size(272, 152);
@@ -102,24 +102,24 @@ namespace StarSpace
 			this.starSpace3.TabStop = false;
 			this.starSpace3.Text = "For the StarSpace control,\r\nyou can have a moving star background,\r\nand you can" +
 				" change the text color \r\nwhen the text is refreshed.";
-			this.starSpace3.VerticalSpeed = -1;
-			this.starSpace3.WidthPercentStart = 150;
+			this.starSpace3.BackVerticalSpeed = -1;
+			this.starSpace3.WidthPercentBegin = 150;
 			this.starSpace3.TextRefresh += new System.EventHandler(this.starSpace3_TextRefresh);
 			// 
 			// starSpace4
 			// 
 			this.starSpace4.FreezeUnderMouse = true;
 			this.starSpace4.HeightPercentEnd = 100;
-			this.starSpace4.HorizontalSpeed = -1;
+			this.starSpace4.BackHorizontalSpeed = -1;
 			this.starSpace4.Location = new System.Drawing.Point(288, 168);
 			this.starSpace4.Name = "starSpace4";
 			this.starSpace4.Size = new System.Drawing.Size(272, 152);
 			this.starSpace4.TabIndex = 3;
 			this.starSpace4.TabStop = false;
 			this.starSpace4.Text = "You can change the text in StarSpace\r\nwhen the text is refreshed.";
-			this.starSpace4.VerticalSpeed = -1;
+			this.starSpace4.BackVerticalSpeed = -1;
 			this.starSpace4.WidthPercentEnd = 250;
-			this.starSpace4.WidthPercentStart = 50;
+			this.starSpace4.WidthPercentBegin = 50;
 			this.starSpace4.TextRefresh += new System.EventHandler(this.starSpace4_TextRefresh);
 			// 
 			// Form1

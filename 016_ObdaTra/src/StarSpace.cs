@@ -78,6 +78,9 @@ namespace ObdaTra
             this.FontChanged += new System.EventHandler(ControlFontChanged);
             // Ten ticks per second by default; UpdateTimeInterval changes this value.
             this.timer.Interval = 100;
+            // With the control as SynchronizingObject, ticks run on the UI thread once the handle
+            // exists, so TextRefresh handlers may change the control.
+            this.timer.SynchronizingObject = this;
             this.timer.Elapsed += new ElapsedEventHandler(TimerElapsed);
             // The animation runs from construction onward, even in the designer, until Stop is
             // called.
