@@ -77,7 +77,7 @@ namespace ProgramEditExpress {
 			this.labelPro1.BackColor1 = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(128)), ((System.Byte)(128)));
 			this.labelPro1.BackColor2 = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(255)));
 			this.labelPro1.BackColorStyle = ObdaTra.ColorStyle.Horizontal;
-			this.labelPro1.BorderStyle = ObdaTra.BorderStyleEx.Flat3;
+			this.labelPro1.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DFlat;
 			this.labelPro1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.labelPro1.Location = new System.Drawing.Point(48, 8);
 			this.labelPro1.Name = "labelPro1";

@@ -478,6 +478,104 @@ namespace ObdaTra
 		}
 
 		/// <summary>
+		/// The rectangle the text takes inside BorderRectangle at TextAlign; for vertical text
+		/// its width is the text's height.
+		/// </summary>
+		internal Rectangle GetTextRectangle( Graphics g )
+		{
+			Rectangle rect = this.BorderRectangle;
+			Size size = Size.Ceiling( g.MeasureString( this.Text, this.Font ) );
+			if( this.m_orientation == Orientation.Vertical )
+			{
+				size = new Size( size.Height, size.Width );
+			}
+			string align = this.m_labelAlignment.ToString();
+			int x = align.EndsWith( "Left" ) ? rect.X : align.EndsWith( "Right" ) ? rect.Right - size.Width : rect.X + ( rect.Width - size.Width ) / 2;
+			int y = align.StartsWith( "Top" ) ? rect.Y : align.StartsWith( "Bottom" ) ? rect.Bottom - size.Height : rect.Y + ( rect.Height - size.Height ) / 2;
+			return new Rectangle( x, y, size.Width, size.Height );
+		}
+
+		/// <summary>
+		/// The bevel lines beside the text, as start and end points: NumberOfBevelLines lines
+		/// LineHeight apart, centred on the text, from LineEndMargin past its end to the border
+		/// (before it as well when the text is centred). None when BevelLineStyle is None.
+		/// </summary>
+		internal Point[][] GetBevelLines( Rectangle textRect )
+		{
+			if( this.m_bevelLineStyle == BevelLineStyle.None )
+			{
+				return new Point[0][];
+			}
+			Rectangle rect = this.BorderRectangle;
+			bool horizontal = this.m_orientation == Orientation.Horizontal;
+			string align = this.m_labelAlignment.ToString();
+			// Along the lines: the text's extent and the border's; across them: the text's middle.
+			int textStart = horizontal ? textRect.Left : textRect.Top;
+			int textEnd = horizontal ? textRect.Right : textRect.Bottom;
+			int areaStart = horizontal ? rect.Left : rect.Top;
+			int areaEnd = ( horizontal ? rect.Right : rect.Bottom ) - 1;
+			bool before = horizontal ? !align.EndsWith( "Left" ) : !align.StartsWith( "Top" );
+			bool after = horizontal ? !align.EndsWith( "Right" ) : !align.StartsWith( "Bottom" );
+			int total = this.m_numberOfBevelLines * LineHeight - LineGap;
+			int first = ( horizontal ? textRect.Top + textRect.Height / 2 : textRect.Left + textRect.Width / 2 ) - total / 2;
+			System.Collections.ArrayList lines = new System.Collections.ArrayList();
+			for( int i = 0; i < this.m_numberOfBevelLines; i++ )
+			{
+				int across = first + i * LineHeight;
+				if( after && textEnd + this.m_endMargin < areaEnd )
+				{
+					lines.Add( Segment( horizontal, textEnd + this.m_endMargin, areaEnd, across ) );
+				}
+				if( before && areaStart < textStart - this.m_endMargin )
+				{
+					lines.Add( Segment( horizontal, areaStart, textStart - this.m_endMargin, across ) );
+				}
+			}
+			return (Point[][])lines.ToArray( typeof( Point[] ) );
+		}
+
+		static Point[] Segment( bool horizontal, int from, int to, int across )
+		{
+			return horizontal ? new Point[] { new Point( from, across ), new Point( to, across ) } : new Point[] { new Point( across, from ), new Point( across, to ) };
+		}
+
+		/// <summary>
+		/// Draws the text at TextAlign, horizontal or vertical, in the fore colour style, and
+		/// the bevel lines beside it.
+		/// </summary>
+		protected override void OnPaint( PaintEventArgs pe )
+		{
+			base.OnPaint( pe );
+			Rectangle textRect = GetTextRectangle( pe.Graphics );
+			if( this.Text.Length > 0 && textRect.Width > 0 && textRect.Height > 0 )
+			{
+				if( this.m_orientation == Orientation.Vertical )
+				{
+					// Vertical text is the horizontal text turned a quarter clockwise.
+					GraphicsState state = pe.Graphics.Save();
+					pe.Graphics.TranslateTransform( textRect.Right, textRect.Top );
+					pe.Graphics.RotateTransform( 90 );
+					using( Brush brush = DrawingHelpers.CreateStyleBrush( new Rectangle( 0, 0, textRect.Height, textRect.Width ), m_foreColorDrawingMode, this.ForeColor, m_foreColor2 ) )
+					{
+						pe.Graphics.DrawString( this.Text, this.Font, brush, 0, 0 );
+					}
+					pe.Graphics.Restore( state );
+				}
+				else
+				{
+					using( Brush brush = DrawingHelpers.CreateStyleBrush( textRect, m_foreColorDrawingMode, this.ForeColor, m_foreColor2 ) )
+					{
+						pe.Graphics.DrawString( this.Text, this.Font, brush, textRect.X, textRect.Y );
+					}
+				}
+			}
+			foreach( Point[] line in GetBevelLines( textRect ) )
+			{
+				DrawLine( pe.Graphics, line[0].X, line[0].Y, line[1].X, line[1].Y, this.m_bevelLineStyle );
+			}
+		}
+
+		/// <summary>
 		/// On Paint of the background
 		/// </summary>
 		/// <param name="pe"></param>
