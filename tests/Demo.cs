@@ -1,6 +1,9 @@
 using System;
 using System.Reflection;
 
+// Windows Forms under Mono is not thread-safe: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// Reaches a demo form's private fields and handlers, as its designer code wires them.
 /// </summary>

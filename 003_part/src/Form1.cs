@@ -17,6 +17,7 @@ public class Form1 : Form {
     /// <summary>
     /// Application.Run blocks until this form closes, then the program exits.
     /// </summary>
+    [System.STAThread]
     public static void Main() {
         Application.Run(new Form1());
     }

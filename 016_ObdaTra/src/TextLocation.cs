@@ -8,26 +8,26 @@ namespace ObdaTra {
         /// 1).
         /// </summary>
         public static readonly TextLocation Infinite = new TextLocation(-1, -1);
-        public int Line;
-        public int Column;
+        public int L;
+        public int C;
 
         public TextLocation() {
-            Line = 1;
-            Column = 1;
+            L = 1;
+            C = 1;
         }
 
         public TextLocation(TextLocation lc) {
-            Line = lc.Line;
-            Column = lc.Column;
+            L = lc.L;
+            C = lc.C;
         }
 
         public TextLocation(int line, int column) {
-            this.Line = line;
-            this.Column = column;
+            this.L = line;
+            this.C = column;
         }
 
         public override string ToString() {
-            return "L: " + Line + ", C: " + Column;
+            return "L: " + L + ", C: " + C;
         }
 
         public override bool Equals(object o) {
@@ -35,7 +35,7 @@ namespace ObdaTra {
                 return false;
             }
 
-            return (Line == ((TextLocation) o).Line) && (Column == ((TextLocation) o).Column);
+            return (L == ((TextLocation) o).L) && (C == ((TextLocation) o).C);
         }
 
         public override int GetHashCode() {
@@ -48,11 +48,11 @@ namespace ObdaTra {
             // Infinite counts only when both line and column are -1; two infinite positions
             // compare equal, and one sorts after any other, e.g. Infinite against (1000, 1) gives
             // 1.
-            if ((this.Line == -1) && (this.Column == -1) && (line == -1) && (column == -1)) {
+            if ((this.L == -1) && (this.C == -1) && (line == -1) && (column == -1)) {
                 return 0;
             }
 
-            if ((this.Line == -1) && (this.Column == -1)) {
+            if ((this.L == -1) && (this.C == -1)) {
                 return 1;
             }
 
@@ -62,20 +62,20 @@ namespace ObdaTra {
 
             // Line decides first and column only breaks ties, so (2, 100) sorts before (3, 1), and
             // (3, 5) before (3, 9).
-            if (this.Line > line) {
+            if (this.L > line) {
                 return 1;
             }
 
-            if (this.Line < line) {
+            if (this.L < line) {
                 return -1;
             }
 
-            if (this.Line == line) {
-                if (this.Column > column) {
+            if (this.L == line) {
+                if (this.C > column) {
                     return 1;
                 }
 
-                if (this.Column < column) {
+                if (this.C < column) {
                     return -1;
                 }
                 return 0;
@@ -85,7 +85,7 @@ namespace ObdaTra {
         }
 
         int IComparable.CompareTo(object o) {
-            return CompareTo(((TextLocation) o).Line, ((TextLocation) o).Column);
+            return CompareTo(((TextLocation) o).L, ((TextLocation) o).C);
         }
 
         public static bool operator == (TextLocation lc1, TextLocation lc2) {

@@ -92,7 +92,7 @@ namespace ObdaTra
         /// </summary>
         public override string ToString()
         {
-            return "Start L: " + Start.Line + ", Start C: " + Start.Column + "; End L: " + End.Line + ", End C: " + End.Column;
+            return "Start L: " + Start.L + ", Start C: " + Start.C + "; End L: " + End.L + ", End C: " + End.C;
         }
 
         /// <summary>

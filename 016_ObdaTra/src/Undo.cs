@@ -351,10 +351,10 @@ namespace ObdaTra
 
         internal bool CanUndo
         {
-            get;
+            get { return mUndos.Count > 0; }
         }
 
-        internal int RedoCount { get; }
+        internal int RedoCount { get { return mRedos.Count; } }
 
         internal int UndoCount
 		{
@@ -375,7 +375,7 @@ namespace ObdaTra
 		}
 		#endregion
 		#region Properties
-        internal int SpanCount { get; }
+        internal int SpanCount { get { return mSpans.Count; } }
 
         #endregion
 	}
@@ -598,16 +598,16 @@ namespace ObdaTra
         }
         #endregion
         #region internal properties
-        internal int TextForeColorIndex { get; }
+        internal int TextForeColorIndex { get { return textForeColorIndex; } }
 
         internal int StyleCount
         {
             get { return mCustomStyleList.Count; }
         }
 
-        internal Color TextForeColor { get; }
+        internal Color TextForeColor { get { return (Color)mColorList[textForeColorIndex]; } }
 
-        internal Color TextBackColor { get; }
+        internal Color TextBackColor { get { return (Color)mColorList[textBackColorIndex]; } }
         #endregion
     }
     #endregion
