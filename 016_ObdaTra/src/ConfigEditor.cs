@@ -211,7 +211,7 @@ namespace ObdaTra
       this.Name = "ConfigEditorForm";
       this.ShowInTaskbar = false;
       this.StartPosition = FormStartPosition.CenterParent;
-      this.Text = "ConfigEditorForm";
+      base.Text = "ConfigEditorForm";
       this.ResumeLayout(false);
     } // end of initialization
 
@@ -228,11 +228,14 @@ namespace ObdaTra
       case "VC++":
         textBox1.Text = ProgramEdit.aor("MFC.INI");
         break;
+      case "C/C++":
+        textBox1.Text = ProgramEdit.aor("CPP.INI");
+        break;
       case "PL/SQL":
         textBox1.Text = ProgramEdit.aor("PLSQL.INI");
         break;
       case "VBScript":
-        textBox1.Text = ProgramEdit.aor("");
+        textBox1.Text = ProgramEdit.aor("VBSCRIPT.INI");
         break;
       case "JScript":
         textBox1.Text = ProgramEdit.aor("JSCRIPT.INI");

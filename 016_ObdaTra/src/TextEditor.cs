@@ -121,7 +121,7 @@ namespace ObdaTra
       this.Name = "TextEditorForm";
       this.ShowInTaskbar = false;
       this.StartPosition = FormStartPosition.CenterParent;
-      this.Text = "TextEditorForm";
+      base.Text = "TextEditorForm";
       this.ResumeLayout(false);
     }
     [Category("TextEditorForm"), Description("The text contained in the textbox.")]

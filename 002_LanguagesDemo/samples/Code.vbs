@@ -1,0 +1,6 @@
+' Show a greeting.
+Dim text
+text = "Hello, world!"
+If Len(text) > 0 Then
+    MsgBox text
+End If
