@@ -142,6 +142,7 @@ namespace ObdaTra
 		private void DocumentReplaced()
 		{
 			Recolour();
+			ClearMarks();
 		}
 
 		private void LinesChanged( int line, int delta )

@@ -50,9 +50,7 @@ namespace CustomIndicator
 			int size = Math.Min(rect.Width - 1, rect.Height);
 			Rectangle newRect = new Rectangle(rect.Left + (rect.Width - 1 - size) / 2, rect.Top, size, size);
 
-			// The image is drawn at full size from the rectangle's top-left corner, so a bitmap
-			// larger than rect goes past its bounds.
-			g.DrawImage(ind1, new Point(rect.Left, rect.Top));
+			g.DrawImage(ind1, newRect);
 		}
 	}
 }
