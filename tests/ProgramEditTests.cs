@@ -227,6 +227,7 @@ public class ProgramEditTests
         edit.Redo();
         edit.ReadOnly = true;
         edit.ReadOnly = false;
+        edit.AskSave = t => DialogResult.No;
         edit.Close();
         Assert.Equal("UTRUFUTOUFRPOUTRPUFRHP", log.Replace("True", "T").Replace("False", "F"));
     }

@@ -305,7 +305,7 @@ namespace ProgramEditPad
 			else if (menuItem == menuItemCSharp) //C#
 			{
 				// Acts as a toggle. A checked item switches colouring off, and otherwise it
-				// selects this language and clears the other two built-in choices.
+				// selects this language and clears every other language choice.
 				if (menuItem.Checked)
 				{
 					programEdit1.ConfigFile = null;
@@ -313,6 +313,7 @@ namespace ProgramEditPad
 				}
 				else
 				{
+					UnCheckCurrentLanguage();
 					programEdit1.ConfigFile = "*CSHARP.INI";
 					menuItemCSharp.Checked = true;
 					menuItemVBNET.Checked = false;
@@ -328,6 +329,7 @@ namespace ProgramEditPad
 				}
 				else
 				{
+					UnCheckCurrentLanguage();
 					programEdit1.ConfigFile = "*VB.INI";
 					menuItemCSharp.Checked = false;
 					menuItemVBNET.Checked = true;
@@ -343,6 +345,7 @@ namespace ProgramEditPad
 				}
 				else
 				{
+					UnCheckCurrentLanguage();
 					programEdit1.ConfigFile = "*MFC.INI";
 					menuItemCSharp.Checked = false;
 					menuItemVBNET.Checked = false;
