@@ -13,7 +13,7 @@ namespace Example
         public ExampleForm()
         {
             Text = "ObdaTra example";
-            ClientSize = new Size(640, 420);
+            ClientSize = new Size(760, 680);
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.Dock = DockStyle.Fill;
             DigitalClock clock = new DigitalClock();
@@ -32,6 +32,11 @@ namespace Example
             panel.Controls.Add(keyboardTarget);
             panel.Controls.Add(keyboardButton);
             panel.Controls.Add(new KeyboardTextBox());
+            panel.Controls.Add(new DirectionPickerButton());
+            FontPickerButton fontButton = new FontPickerButton();
+            fontButton.Text = "Font...";
+            panel.Controls.Add(fontButton);
+            panel.Controls.Add(new FontPicker());
             Controls.Add(panel);
         }
 

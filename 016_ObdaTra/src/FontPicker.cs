@@ -538,7 +538,7 @@ namespace ObdaTra
 				e.DrawBackground();
 				e.DrawFocusRectangle();
 				Rectangle bounds = e.Bounds;
-				Brush brush = (e.State == (DrawItemState.Selected | DrawItemState.NoAccelerator | DrawItemState.NoFocusRect)) ? SystemBrushes.HighlightText : new SolidBrush(base.ForeColor);
+				Brush brush = ((e.State & DrawItemState.Selected) != 0) ? SystemBrushes.HighlightText : new SolidBrush(base.ForeColor);
 				this.CheckFont(this.comboBoxFont.Items[e.Index].ToString());
 				if (this.showFontType)
 				{
@@ -687,7 +687,11 @@ namespace ObdaTra
 			this.labelSample.TabIndex = 0;
 			this.labelSample.Paint += delegate(object sender, PaintEventArgs e)
 			{
-				this.labelSample.Font = this.SelectedFont;
+				// Assigned only when it differs: under Mono every Font assignment repaints the label.
+				if (!this.labelSample.Font.Equals(this.SelectedFont))
+				{
+					this.labelSample.Font = this.SelectedFont;
+				}
 				string text2;
 				switch (this.comboBoxScript.Text)
 				{
@@ -739,7 +743,7 @@ namespace ObdaTra
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				Brush brush = (e.State == (DrawItemState.Selected | DrawItemState.NoAccelerator | DrawItemState.NoFocusRect)) ? SystemBrushes.HighlightText : new SolidBrush(this.ForeColor);
+				Brush brush = ((e.State & DrawItemState.Selected) != 0) ? SystemBrushes.HighlightText : new SolidBrush(this.ForeColor);
 				int height = e.Bounds.Height - 4;
 				int width = 24;
 				Rectangle rectangle = new Rectangle(e.Bounds.X + 2, e.Bounds.Y + 2, width, height);
@@ -813,6 +817,23 @@ namespace ObdaTra
 			this.groupBoxEffects.ResumeLayout(false);
 			this.groupBoxSample.ResumeLayout(false);
 			base.ResumeLayout(false);
+		}
+
+		/// <summary>
+		/// Places the parts that the Show* options leave visible and sizes the control to them.
+		/// </summary>
+		internal void LayoutControls()
+		{
+			base.ClientSize = FontPickerLayout.Arrange(new Control[] { labelFontStyle, comboBoxFontStyle, labelSize, comboBoxSize },
+				groupBoxEffects, new Control[] { labelScript, comboBoxScript }, new Control[] { labelColor, comboBoxColor }, groupBoxSample,
+				Ok, Apply, Cancel, showFontOnly, showEffects, showScript, showColor, showSample, showButtons, showApply);
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			LayoutControls();
+			base.OnPaint(e);
+			DrawBorder(e.Graphics);
 		}
 
 		protected virtual void DrawBorder(Graphics g)

@@ -87,13 +87,13 @@ namespace ObdaTra {
 				FontPickerPopup = new FontPickerPopup( this );
 				// The Ok_Clicked handlers run before Hide, so they still see the popup on screen
 				// with its current selection.
-				FontPickerPopup.OkButton.Click += delegate( object s, EventArgs a ) {
+				FontPickerPopup.Ok_Clicked += delegate( object s, EventArgs a ) {
 					OnOk_Click( EventArgs.Empty );
 					FontPickerPopup.Hide();
 				};
 				// Apply raises its event but leaves the popup open, so the user can keep adjusting
 				// after applying.
-				FontPickerPopup.ApplyButton.Click += delegate( object s, EventArgs a ) {
+				FontPickerPopup.Apply_Clicked += delegate( object s, EventArgs a ) {
 					OnApply_Click( EventArgs.Empty );
 				};
 				// Cancel raises its event and then hides. Nothing here restores the earlier font

@@ -465,7 +465,7 @@ namespace ObdaTra
                 e.DrawBackground();
                 e.DrawFocusRectangle();
 
-                Brush itemBrush = (e.State != (DrawItemState.Selected | DrawItemState.NoAccelerator | DrawItemState.NoFocusRect)) ?
+                Brush itemBrush = ((e.State & DrawItemState.Selected) == 0) ?
                         new SolidBrush(this.ForeColor) : SystemBrushes.HighlightText;
 
                 int itemHeight = e.Bounds.Height - 4;
@@ -562,6 +562,23 @@ namespace ObdaTra
         #endregion
 
         #region Support Methods
+        /// <summary>
+        /// Places the parts that the Show* options leave visible and sizes the popup to them.
+        /// </summary>
+        internal void LayoutControls()
+        {
+            ClientSize = FontPickerLayout.Arrange(new Control[] { labelFontStyle, comboBoxFontStyle, labelSize, comboBoxSize },
+                groupBoxEffects, new Control[] { labelScript, comboBoxScript }, new Control[] { labelColor, comboBoxColor }, groupBoxSample,
+                OkButton, ApplyButton, CancelButton, showFontOnly, showEffects, showScript, showColor, showSample, showButtons, showApply);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            LayoutControls();
+            base.OnPaint(e);
+            DrawBorder(e.Graphics);
+        }
+
         /// <summary>
         /// Draws the border of the popup.
         /// </summary>
@@ -1465,9 +1482,8 @@ namespace ObdaTra
             e.DrawFocusRectangle();
 
             Rectangle textRect = e.Bounds;
-            // The selected-item text brush is used only when the state is exactly this flag
-            // combination; any other flag set gives the fore color brush.
-            Brush itemBrush = (e.State != (DrawItemState.Selected | DrawItemState.NoAccelerator | DrawItemState.NoFocusRect)) ?
+            // A selected item is drawn in the highlight text colour, others in the fore colour.
+            Brush itemBrush = ((e.State & DrawItemState.Selected) == 0) ?
                 new SolidBrush(this.ForeColor) : SystemBrushes
                 .HighlightText;
 
@@ -1654,7 +1670,9 @@ namespace ObdaTra
         {
             // Built again on every paint, so style, size, effects and script changes show up as
             // soon as the label is invalidated.
-            labelSample.Font = SelectedFont;
+            // Assigned only when it differs: under Mono every Font assignment repaints the label.
+            if (!labelSample.Font.Equals(SelectedFont))
+                labelSample.Font = SelectedFont;
             string outputText ;
             // Picks sample text by the script name reported by GDI; names not listed here fall
             // back to plain Latin letters.
