@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ObdaTra;
+using ProgramEditPad;
 
 namespace ObdaTraDemo
 {
@@ -103,7 +104,7 @@ namespace ObdaTraDemo
 
 			switch (p.Direction)
 			{
-			case DirectionType.Middle:
+			case DirectionType.Center:
 				this.x = 0;
 				this.y = 0;
 				break;
@@ -119,19 +120,19 @@ namespace ObdaTraDemo
 			case DirectionType.Right:
 				this.x++;
 				break;
-			case DirectionType.LeftUp:
+			case DirectionType.UpLeft:
 				this.x--;
 				this.y--;
 				break;
-			case DirectionType.RightUp:
+			case DirectionType.UpRight:
 				this.x++;
 				this.y--;
 				break;
-			case DirectionType.LeftDown:
+			case DirectionType.DownLeft:
 				this.x--;
 				this.y++;
 				break;
-			case DirectionType.RightDown:
+			case DirectionType.DownRight:
 				this.x++;
 				this.y++;
 				break;
