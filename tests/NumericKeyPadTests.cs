@@ -85,6 +85,24 @@ public class NumericKeyPadTests
     }
 
     [Fact]
+    public void NumericKeyPadButtonPopsUpAKeypadThatTypesIntoItsTarget()
+    {
+        using (Form form = new Form())
+        {
+            TextBox target = new TextBox();
+            ObdaTra.NumericKeyPadButton button = new ObdaTra.NumericKeyPadButton();
+            button.TextBox = target;
+            form.Controls.Add(target);
+            form.Controls.Add(button);
+            Assert.NotNull(button.Image);
+            Demo.Call(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+            Click(button.NumericKeyPad, 9);
+            Click(button.NumericKeyPad, 10);
+            Assert.Equal("9.", target.Text);
+        }
+    }
+
+    [Fact]
     public void TheKeyUnderEachPointFollowsTheNumberPadLayout()
     {
         Pad pad = new Pad();
