@@ -70,6 +70,11 @@ public class KeyboardTests
             Assert.Null(keyboard.TextBox);
             Click(keyboard, 19);          // t
             Assert.Equal("t", target.Text);
+            KeyboardTextBox box = new KeyboardTextBox();
+            form.Controls.Add(box);
+            Demo.Call(box, "OnClick", EventArgs.Empty);
+            Click((Keyboard)Demo.Call(Demo.Field<object>(box, "appKeyboard"), "get_Keyboard"), 20);   // y
+            Assert.Equal("y", box.Text);
         }
     }
 
