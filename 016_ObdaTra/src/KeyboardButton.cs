@@ -143,11 +143,12 @@ namespace ObdaTra
 
 		/// <summary>
 		/// Runs when the target text box loses focus; it hides the keyboard unless the button
-		/// itself holds focus.
+		/// itself holds focus, or the focus went with a click on the button or the keyboard
+		/// (showing the keyboard's window takes the focus).
 		/// </summary>
 		private void KeyboardButton_LostFocus(object sender, EventArgs e) 
 		{
-			if (Focused) { return; }
+			if (Focused || DrawingHelpers.IsMouseOverControl(this) || (appKeyboard != null && DrawingHelpers.IsMouseOverControl(appKeyboard))) { return; }
 			if ((appKeyboard != null) && appKeyboard.Visible)
 			{
 				appKeyboard.Hide();
