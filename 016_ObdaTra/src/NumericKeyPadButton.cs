@@ -122,11 +122,12 @@ namespace ObdaTra
 		}
 
 		/// <summary>
-		/// Focus passing from the text box to this button must keep the keypad open.
+		/// Focus passing from the text box to this button, or going with a click on the button or
+		/// the keypad (showing the keypad's window takes the focus), must keep the keypad open.
 		/// </summary>
 		private void mTextBox_LostFocus(object sender, EventArgs e)
 		{
-			if( this.Focused )
+			if( this.Focused || DrawingHelpers.IsMouseOverControl( this ) || ( mFormNumericKeypad != null && DrawingHelpers.IsMouseOverControl( mFormNumericKeypad ) ) )
 				return;
 
 			if( mFormNumericKeypad != null && mFormNumericKeypad.Visible)
