@@ -97,7 +97,7 @@ namespace ObdaTra
 			}
 		}
 
-		private void CloseIntelli()
+		internal void CloseIntelli()
 		{
 			if( intelliList != null ) { intelliList.Dispose(); intelliList = null; }
 			if( intelliPrompt != null ) { intelliPrompt.Dispose(); intelliPrompt = null; }
@@ -194,7 +194,7 @@ namespace ObdaTra
 			List.KeyDown += ( s, e ) =>
 			{
 				if( e.KeyCode == Keys.Enter || e.KeyCode == Keys.Tab ) { Pick(); e.Handled = true; }
-				else if( e.KeyCode == Keys.Escape ) { owner.PickIntelliItem( "" ); e.Handled = true; }
+				else if( e.KeyCode == Keys.Escape ) { owner.CloseIntelli(); owner.Focus(); e.Handled = true; }
 			};
 			ClientSize = new Size( 220, rows * List.ItemHeight + 4 );
 			Controls.Add( List );
