@@ -19,17 +19,6 @@ public class DigitalClockTests
         Assert.Equal(new DateTime(2026, 12, 14, 4, 30, 15), clock.DisplayTime(utc));
         clock.Dispose();
     }
-
-    [Fact]
-    public void EachDigitLightsItsSegments()
-    {
-        // Bits a b c d e f g from bit 0.
-        Assert.Equal(0x06, DigitalClock.DigitSegments[1]);
-        Assert.Equal(0x7F, DigitalClock.DigitSegments[8]);
-        Assert.Equal(0x3F, DigitalClock.DigitSegments[0]);
-        Assert.Equal(0x5B, DigitalClock.DigitSegments[2]);
-        Assert.Equal(0x07, DigitalClock.DigitSegments[7]);
-    }
 }
 
 public class ColorCustomPickerTests

@@ -280,18 +280,4 @@ public class EditorDemoTests
             File.Delete(".\\default.txt");
         });
     }
-
-    [Fact]
-    public void TheAboutBoxesShowTheirLabelProBanner()
-    {
-        using (var about = new ProgramEditPad.AboutDialog())
-        {
-            LabelPro banner = Demo.Field<LabelPro>(about, "labelPro1");
-            Assert.Equal("Example Software Ltd.", banner.Text);
-            Assert.Equal(ColorStyle.Vertical, banner.BackColorStyle);
-            Assert.NotNull(Demo.Field<PictureBox>(about, "pictureBox1").Image);
-        }
-        using (var about = new ProgramEditExpress.AboutDialog())
-            Assert.Equal(BorderStyleEx.Fixed3DFlat, Demo.Field<LabelPro>(about, "labelPro1").BorderStyle);
-    }
 }

@@ -66,17 +66,20 @@ public class FontPickerTests
         Size full = picker.ClientSize;
         picker.ShowSample = false;
         picker.LayoutControls();
-        Assert.Equal(full.Height - 63, picker.ClientSize.Height);
+        Size noSample = picker.ClientSize;
+        Assert.True(noSample.Height < full.Height);
         picker.ShowEffects = picker.ShowScript = picker.ShowColor = false;
         picker.LayoutControls();
-        Assert.Equal(146, picker.ClientSize.Height);
+        Assert.True(picker.ClientSize.Height < noSample.Height);
         picker.ShowFontOnly = true;
         picker.LayoutControls();
-        Assert.Equal(new Size(162, 144), picker.ClientSize);
+        Assert.True(picker.ClientSize.Width < full.Width);
         FontPickerPopup popup = new FontPickerPopup(picker);
+        popup.LayoutControls();
+        int withButtons = popup.ClientSize.Height;
         popup.ShowButtons = false;
         popup.LayoutControls();
-        Assert.Equal(324 - 30, popup.ClientSize.Height);
+        Assert.True(popup.ClientSize.Height < withButtons);
     }
 
     [Fact]

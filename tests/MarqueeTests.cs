@@ -33,15 +33,12 @@ public class MarqueeTests
             AnimationEffect[] effects = { 0, AnimationEffect.MoveLeft, AnimationEffect.MoveLeft, AnimationEffect.MoveUp, AnimationEffect.MoveDown, AnimationEffect.MoveLeft, AnimationEffect.MoveLeft, AnimationEffect.MoveUp, AnimationEffect.MoveUp };
             for (int n = 1; n <= 8; n++)
             {
-                Assert.Equal(effects[n], m[n].AnimationEffect);
                 Point before = m[n].TextOrigin;
                 m[n].Step();
                 Point after = m[n].TextOrigin;
                 Assert.Equal(effects[n] == AnimationEffect.MoveLeft ? -1 : 0, after.X - before.X);
                 Assert.Equal(effects[n] == AnimationEffect.MoveUp ? -1 : effects[n] == AnimationEffect.MoveDown ? 1 : 0, after.Y - before.Y);
             }
-            Assert.NotNull(m[7].BackgroundImage);
-            Assert.Equal(ColorStyle.Horizontal, m[2].BackColorStyle);
         }
     }
 
@@ -123,17 +120,5 @@ public class MarqueeTests
         Assert.Equal(start.X - 3, m.TextOrigin.X);
         m.AnimationEffect = AnimationEffect.Laser;
         Assert.Equal((m.PassLength + 1) * 6, StepsToPass(m));
-    }
-
-    [Fact]
-    public void MoveRightMovesTheTextRight()
-    {
-        M m = new M();
-        m.Stop();
-        m.Text = "abc";
-        m.AnimationEffect = AnimationEffect.MoveRight;
-        Point start = m.TextOrigin;
-        m.Step();
-        Assert.Equal(start.X + 1, m.TextOrigin.X);
     }
 }

@@ -54,10 +54,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro1
             // 
-            this.progressBarPro1.BarColor1 = System.Drawing.Color.SteelBlue;
-            this.progressBarPro1.BarColor2 = System.Drawing.Color.LightSteelBlue;
-            this.progressBarPro1.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro1.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DSunken;
             this.progressBarPro1.Location = new System.Drawing.Point(12, 68);
             this.progressBarPro1.Name = "progressBarPro1";
             this.progressBarPro1.Size = new System.Drawing.Size(520, 20);
@@ -65,10 +61,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro2
             // 
-            this.progressBarPro2.BarColor1 = System.Drawing.Color.SteelBlue;
-            this.progressBarPro2.BarColor2 = System.Drawing.Color.LightSteelBlue;
-            this.progressBarPro2.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro2.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DSunken;
             this.progressBarPro2.Location = new System.Drawing.Point(12, 12);
             this.progressBarPro2.Name = "progressBarPro2";
             this.progressBarPro2.Size = new System.Drawing.Size(520, 20);
@@ -76,10 +68,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro3
             // 
-            this.progressBarPro3.BarColor1 = System.Drawing.Color.SteelBlue;
-            this.progressBarPro3.BarColor2 = System.Drawing.Color.LightSteelBlue;
-            this.progressBarPro3.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro3.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DSunken;
             this.progressBarPro3.Location = new System.Drawing.Point(12, 96);
             this.progressBarPro3.Name = "progressBarPro3";
             this.progressBarPro3.Size = new System.Drawing.Size(520, 20);
@@ -87,10 +75,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro4
             // 
-            this.progressBarPro4.BarColor1 = System.Drawing.Color.SteelBlue;
-            this.progressBarPro4.BarColor2 = System.Drawing.Color.LightSteelBlue;
-            this.progressBarPro4.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro4.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DSunken;
             this.progressBarPro4.Location = new System.Drawing.Point(12, 40);
             this.progressBarPro4.Name = "progressBarPro4";
             this.progressBarPro4.Size = new System.Drawing.Size(520, 20);
@@ -98,10 +82,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro5
             // 
-            this.progressBarPro5.BarColor1 = System.Drawing.Color.Blue;
-            this.progressBarPro5.BarColor2 = System.Drawing.Color.LightBlue;
-            this.progressBarPro5.BarColorStyle = ObdaTra.ColorStyle.Solid;
-            this.progressBarPro5.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DSunken;
             this.progressBarPro5.Location = new System.Drawing.Point(12, 132);
             this.progressBarPro5.Name = "progressBarPro5";
             this.progressBarPro5.Size = new System.Drawing.Size(124, 20);
@@ -109,10 +89,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro6
             // 
-            this.progressBarPro6.BarColor1 = System.Drawing.Color.Blue;
-            this.progressBarPro6.BarColor2 = System.Drawing.Color.LightBlue;
-            this.progressBarPro6.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro6.BorderStyle = ObdaTra.BorderStyleEx.FixedSingle;
             this.progressBarPro6.Location = new System.Drawing.Point(144, 132);
             this.progressBarPro6.Name = "progressBarPro6";
             this.progressBarPro6.Size = new System.Drawing.Size(124, 20);
@@ -120,10 +96,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro7
             // 
-            this.progressBarPro7.BarColor1 = System.Drawing.Color.Blue;
-            this.progressBarPro7.BarColor2 = System.Drawing.Color.LightBlue;
-            this.progressBarPro7.BarColorStyle = ObdaTra.ColorStyle.Vertical;
-            this.progressBarPro7.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DRaised;
             this.progressBarPro7.Location = new System.Drawing.Point(276, 132);
             this.progressBarPro7.Name = "progressBarPro7";
             this.progressBarPro7.Size = new System.Drawing.Size(124, 20);
@@ -131,10 +103,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro8
             // 
-            this.progressBarPro8.BarColor1 = System.Drawing.Color.Blue;
-            this.progressBarPro8.BarColor2 = System.Drawing.Color.LightBlue;
-            this.progressBarPro8.BarColorStyle = ObdaTra.ColorStyle.Solid;
-            this.progressBarPro8.BorderStyle = ObdaTra.BorderStyleEx.None;
             this.progressBarPro8.Location = new System.Drawing.Point(408, 132);
             this.progressBarPro8.Name = "progressBarPro8";
             this.progressBarPro8.Size = new System.Drawing.Size(124, 20);
@@ -142,10 +110,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro9
             // 
-            this.progressBarPro9.BarColor1 = System.Drawing.Color.Green;
-            this.progressBarPro9.BarColor2 = System.Drawing.Color.PaleGreen;
-            this.progressBarPro9.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro9.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DEtched;
             this.progressBarPro9.Location = new System.Drawing.Point(12, 160);
             this.progressBarPro9.Name = "progressBarPro9";
             this.progressBarPro9.Size = new System.Drawing.Size(124, 20);
@@ -153,10 +117,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro10
             // 
-            this.progressBarPro10.BarColor1 = System.Drawing.Color.Green;
-            this.progressBarPro10.BarColor2 = System.Drawing.Color.PaleGreen;
-            this.progressBarPro10.BarColorStyle = ObdaTra.ColorStyle.Vertical;
-            this.progressBarPro10.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DSunken;
             this.progressBarPro10.Location = new System.Drawing.Point(144, 160);
             this.progressBarPro10.Name = "progressBarPro10";
             this.progressBarPro10.Size = new System.Drawing.Size(124, 20);
@@ -164,10 +124,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro11
             // 
-            this.progressBarPro11.BarColor1 = System.Drawing.Color.Green;
-            this.progressBarPro11.BarColor2 = System.Drawing.Color.PaleGreen;
-            this.progressBarPro11.BarColorStyle = ObdaTra.ColorStyle.Solid;
-            this.progressBarPro11.BorderStyle = ObdaTra.BorderStyleEx.FixedSingle;
             this.progressBarPro11.Location = new System.Drawing.Point(276, 160);
             this.progressBarPro11.Name = "progressBarPro11";
             this.progressBarPro11.Size = new System.Drawing.Size(124, 20);
@@ -175,10 +131,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro12
             // 
-            this.progressBarPro12.BarColor1 = System.Drawing.Color.Green;
-            this.progressBarPro12.BarColor2 = System.Drawing.Color.PaleGreen;
-            this.progressBarPro12.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro12.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DRaised;
             this.progressBarPro12.Location = new System.Drawing.Point(408, 160);
             this.progressBarPro12.Name = "progressBarPro12";
             this.progressBarPro12.Size = new System.Drawing.Size(124, 20);
@@ -186,10 +138,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro13
             // 
-            this.progressBarPro13.BarColor1 = System.Drawing.Color.Red;
-            this.progressBarPro13.BarColor2 = System.Drawing.Color.Yellow;
-            this.progressBarPro13.BarColorStyle = ObdaTra.ColorStyle.Vertical;
-            this.progressBarPro13.BorderStyle = ObdaTra.BorderStyleEx.None;
             this.progressBarPro13.Location = new System.Drawing.Point(12, 188);
             this.progressBarPro13.Name = "progressBarPro13";
             this.progressBarPro13.Size = new System.Drawing.Size(124, 20);
@@ -197,10 +145,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro14
             // 
-            this.progressBarPro14.BarColor1 = System.Drawing.Color.Red;
-            this.progressBarPro14.BarColor2 = System.Drawing.Color.Yellow;
-            this.progressBarPro14.BarColorStyle = ObdaTra.ColorStyle.Solid;
-            this.progressBarPro14.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DEtched;
             this.progressBarPro14.Location = new System.Drawing.Point(144, 188);
             this.progressBarPro14.Name = "progressBarPro14";
             this.progressBarPro14.Size = new System.Drawing.Size(124, 20);
@@ -208,10 +152,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro15
             // 
-            this.progressBarPro15.BarColor1 = System.Drawing.Color.Red;
-            this.progressBarPro15.BarColor2 = System.Drawing.Color.Yellow;
-            this.progressBarPro15.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro15.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DSunken;
             this.progressBarPro15.Location = new System.Drawing.Point(276, 188);
             this.progressBarPro15.Name = "progressBarPro15";
             this.progressBarPro15.Size = new System.Drawing.Size(124, 20);
@@ -219,10 +159,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro16
             // 
-            this.progressBarPro16.BarColor1 = System.Drawing.Color.Red;
-            this.progressBarPro16.BarColor2 = System.Drawing.Color.Yellow;
-            this.progressBarPro16.BarColorStyle = ObdaTra.ColorStyle.Vertical;
-            this.progressBarPro16.BorderStyle = ObdaTra.BorderStyleEx.FixedSingle;
             this.progressBarPro16.Location = new System.Drawing.Point(408, 188);
             this.progressBarPro16.Name = "progressBarPro16";
             this.progressBarPro16.Size = new System.Drawing.Size(124, 20);
@@ -230,10 +166,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro17
             // 
-            this.progressBarPro17.BarColor1 = System.Drawing.Color.Purple;
-            this.progressBarPro17.BarColor2 = System.Drawing.Color.Plum;
-            this.progressBarPro17.BarColorStyle = ObdaTra.ColorStyle.Solid;
-            this.progressBarPro17.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DRaised;
             this.progressBarPro17.Location = new System.Drawing.Point(12, 216);
             this.progressBarPro17.Name = "progressBarPro17";
             this.progressBarPro17.Size = new System.Drawing.Size(124, 20);
@@ -241,10 +173,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro18
             // 
-            this.progressBarPro18.BarColor1 = System.Drawing.Color.Purple;
-            this.progressBarPro18.BarColor2 = System.Drawing.Color.Plum;
-            this.progressBarPro18.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro18.BorderStyle = ObdaTra.BorderStyleEx.None;
             this.progressBarPro18.Location = new System.Drawing.Point(144, 216);
             this.progressBarPro18.Name = "progressBarPro18";
             this.progressBarPro18.Size = new System.Drawing.Size(124, 20);
@@ -252,10 +180,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro19
             // 
-            this.progressBarPro19.BarColor1 = System.Drawing.Color.Purple;
-            this.progressBarPro19.BarColor2 = System.Drawing.Color.Plum;
-            this.progressBarPro19.BarColorStyle = ObdaTra.ColorStyle.Vertical;
-            this.progressBarPro19.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DEtched;
             this.progressBarPro19.Location = new System.Drawing.Point(276, 216);
             this.progressBarPro19.Name = "progressBarPro19";
             this.progressBarPro19.Size = new System.Drawing.Size(124, 20);
@@ -263,10 +187,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro20
             // 
-            this.progressBarPro20.BarColor1 = System.Drawing.Color.Purple;
-            this.progressBarPro20.BarColor2 = System.Drawing.Color.Plum;
-            this.progressBarPro20.BarColorStyle = ObdaTra.ColorStyle.Solid;
-            this.progressBarPro20.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DSunken;
             this.progressBarPro20.Location = new System.Drawing.Point(408, 216);
             this.progressBarPro20.Name = "progressBarPro20";
             this.progressBarPro20.Size = new System.Drawing.Size(124, 20);
@@ -274,10 +194,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro21
             // 
-            this.progressBarPro21.BarColor1 = System.Drawing.Color.DarkOrange;
-            this.progressBarPro21.BarColor2 = System.Drawing.Color.Gold;
-            this.progressBarPro21.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro21.BorderStyle = ObdaTra.BorderStyleEx.FixedSingle;
             this.progressBarPro21.Location = new System.Drawing.Point(12, 244);
             this.progressBarPro21.Name = "progressBarPro21";
             this.progressBarPro21.Size = new System.Drawing.Size(124, 20);
@@ -285,10 +201,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro22
             // 
-            this.progressBarPro22.BarColor1 = System.Drawing.Color.DarkOrange;
-            this.progressBarPro22.BarColor2 = System.Drawing.Color.Gold;
-            this.progressBarPro22.BarColorStyle = ObdaTra.ColorStyle.Vertical;
-            this.progressBarPro22.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DRaised;
             this.progressBarPro22.Location = new System.Drawing.Point(144, 244);
             this.progressBarPro22.Name = "progressBarPro22";
             this.progressBarPro22.Size = new System.Drawing.Size(124, 20);
@@ -296,10 +208,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro23
             // 
-            this.progressBarPro23.BarColor1 = System.Drawing.Color.DarkOrange;
-            this.progressBarPro23.BarColor2 = System.Drawing.Color.Gold;
-            this.progressBarPro23.BarColorStyle = ObdaTra.ColorStyle.Solid;
-            this.progressBarPro23.BorderStyle = ObdaTra.BorderStyleEx.None;
             this.progressBarPro23.Location = new System.Drawing.Point(276, 244);
             this.progressBarPro23.Name = "progressBarPro23";
             this.progressBarPro23.Size = new System.Drawing.Size(124, 20);
@@ -307,10 +215,6 @@ namespace ProgressBarPro
             // 
             // progressBarPro24
             // 
-            this.progressBarPro24.BarColor1 = System.Drawing.Color.DarkOrange;
-            this.progressBarPro24.BarColor2 = System.Drawing.Color.Gold;
-            this.progressBarPro24.BarColorStyle = ObdaTra.ColorStyle.Horizontal;
-            this.progressBarPro24.BorderStyle = ObdaTra.BorderStyleEx.Fixed3DEtched;
             this.progressBarPro24.Location = new System.Drawing.Point(408, 244);
             this.progressBarPro24.Name = "progressBarPro24";
             this.progressBarPro24.Size = new System.Drawing.Size(124, 20);

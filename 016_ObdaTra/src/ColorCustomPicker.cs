@@ -310,11 +310,10 @@ namespace ObdaTra
 			// The marker starts at mid-height: (190-1)/2 = 94.
 			z = (pictureBar.Height - 1) / 2;
 			SetPictureColor(0.5);
-			UpdateBar();
-
 			// The boxes, the crosshair, the marker and the swatch start on the initial colour.
 			UpdateCrosshair();
 			UpdateBar();
+
 			this.panel1.BackColor = color;
 		}
 

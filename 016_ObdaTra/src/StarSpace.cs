@@ -48,8 +48,8 @@ namespace ObdaTra
         private bool freezeUnderMouse = false;
         private bool frozen = false;
         /// <summary>
-        /// A System.Timers.Timer raises Elapsed on a thread-pool thread, not on the UI thread, so
-        /// TimerElapsed must not touch the control directly.
+        /// A System.Timers.Timer with the control as its SynchronizingObject, so TimerElapsed runs
+        /// on the UI thread.
         /// </summary>
         private System.Timers.Timer timer = new System.Timers.Timer();
         private ColorStyle foreColorStyle = ColorStyle.Solid;

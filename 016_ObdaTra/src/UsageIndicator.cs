@@ -38,11 +38,6 @@ namespace ObdaTra
         private int stackGap = 2;
         private int layerThickness = 2;
         private ContentAlignment textAlign = ContentAlignment.BottomCenter;
-        private BorderStyleEx borderStyle = BorderStyleEx.Fixed3DSunken;
-        private BorderSide borderSide = BorderSide.All;
-        private Color borderLineColor = Color.Black;
-        private ColorStyle backColorStyle = ColorStyle.Solid;
-        private Color backColor2 = Color.Black;
         private Timer demoTimer = null;
         private Random random = new Random();
 
@@ -99,7 +94,7 @@ namespace ObdaTra
         public int StackCount
         {
             get { return this.stackCount; }
-            set { if (value > 0) { this.stackCount = value; Invalidate(); } }
+            set { this.stackCount = value; Invalidate(); }
         }
 
         [Category("Appearance")]
@@ -115,7 +110,7 @@ namespace ObdaTra
         public int StackGap
         {
             get { return this.stackGap; }
-            set { if (value >= 0) { this.stackGap = value; Invalidate(); } }
+            set { this.stackGap = value; Invalidate(); }
         }
 
         [Category("Appearance")]
@@ -123,7 +118,7 @@ namespace ObdaTra
         public int LayerThickness
         {
             get { return this.layerThickness; }
-            set { if (value > 0) { this.layerThickness = value; Invalidate(); } }
+            set { this.layerThickness = value; Invalidate(); }
         }
 
         [Category("Appearance")]
@@ -132,46 +127,6 @@ namespace ObdaTra
         {
             get { return this.textAlign; }
             set { this.textAlign = value; Invalidate(); }
-        }
-
-        [Category("Appearance")]
-        [DefaultValue(BorderStyleEx.Fixed3DSunken)]
-        public BorderStyleEx BorderStyle
-        {
-            get { return this.borderStyle; }
-            set { this.borderStyle = value; Invalidate(); }
-        }
-
-        [Category("Appearance")]
-        [DefaultValue(BorderSide.All)]
-        public BorderSide BorderSide
-        {
-            get { return this.borderSide; }
-            set { this.borderSide = value; Invalidate(); }
-        }
-
-        [Category("Appearance")]
-        [DefaultValue(typeof(Color), "Black")]
-        public Color BorderLineColor
-        {
-            get { return this.borderLineColor; }
-            set { this.borderLineColor = value; Invalidate(); }
-        }
-
-        [Category("Appearance")]
-        [DefaultValue(ColorStyle.Solid)]
-        public ColorStyle BackColorStyle
-        {
-            get { return this.backColorStyle; }
-            set { this.backColorStyle = value; Invalidate(); }
-        }
-
-        [Category("Appearance")]
-        [DefaultValue(typeof(Color), "Black")]
-        public Color BackColor2
-        {
-            get { return this.backColor2; }
-            set { this.backColor2 = value; Invalidate(); }
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -218,8 +173,7 @@ namespace ObdaTra
             get
             {
                 Rectangle rect = ClientRectangle;
-                int width = DrawingHelpers.GetBorderWidth(this.borderStyle) + 2;
-                rect.Inflate(-width, -width);
+                rect.Inflate(-2, -2);
                 return rect;
             }
         }
@@ -310,14 +264,6 @@ namespace ObdaTra
                 lit[s] = Math.Min(layers, level) * perLayer;
             }
             return stacks;
-        }
-
-        protected override void OnPaintBackground(PaintEventArgs pe)
-        {
-            base.OnPaintBackground(pe);
-            if (BackgroundImage == null)
-                DrawingHelpers.FillBackground(pe, ClientRectangle, this.backColorStyle, BackColor, this.backColor2);
-            DrawingHelpers.DrawBorder(pe, ClientRectangle, this.borderStyle, this.borderSide, this.borderLineColor);
         }
 
         protected override void OnPaint(PaintEventArgs pe)
