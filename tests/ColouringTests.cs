@@ -112,6 +112,30 @@ public class ColouringTests
         }
     }
 
+    class EditorService : System.Windows.Forms.Design.IWindowsFormsEditorService, IServiceProvider
+    {
+        public object GetService(Type type) { return this; }
+        public DialogResult ShowDialog(Form form)
+        {
+            Demo.Field<MenuItem>(form, "CSHARP").PerformClick();
+            return DialogResult.OK;
+        }
+        public void CloseDropDown() { }
+        public void DropDownControl(Control control) { }
+    }
+
+    [Fact]
+    public void TheTextConfigEditorHandsBackColoursTheEditor()
+    {
+        ProgramEdit edit = new ProgramEdit();
+        edit.Insert("class A");
+        var property = System.ComponentModel.TypeDescriptor.GetProperties(edit)["ConfigFile"];
+        var editor = (System.Drawing.Design.UITypeEditor)property.GetEditor(typeof(System.Drawing.Design.UITypeEditor));
+        property.SetValue(edit, editor.EditValue(null, new EditorService(), null));
+        Assert.Contains("Keyword", edit.GetColorGroupNames().ToArray());
+        Assert.NotEqual(edit.ForeColor, ColourAt(edit, 1, 1));
+    }
+
     [Fact]
     public void KeywordsFollowTheConfigsCaseRule()
     {

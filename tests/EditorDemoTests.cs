@@ -79,19 +79,37 @@ public class EditorDemoTests
     }
 
     [Fact]
-    public void PagesBreakByLines()
+    public void ALongPrintPutsEachLineOnOnePageAboveTheBottomMargin()
     {
         ProgramEdit edit = new ProgramEdit();
-        edit.Insert(string.Join("\n", new string[25]).Replace("\n", "line\n"));
-        using (Bitmap page = new Bitmap(400, 400))
-        using (Graphics g = Graphics.FromImage(page))
+        edit.Insert("line" + string.Join("\nline", new string[130]));
+        var document = (System.Drawing.Printing.PrintDocument)Demo.Call(edit, "CreatePrintDocument");
+        Rectangle margins = new Rectangle(100, 100, 650, 900);
+        int pages = 0, first = 1;
+        using (Bitmap page = new Bitmap(850, 1100))
         {
-            int perPage = (int)(200 / edit.Font.GetHeight(g));
-            Rectangle bounds = new Rectangle(10, 10, 380, 200);
-            int next = edit.PrintPage(g, bounds, 1);
-            Assert.Equal(1 + perPage, next);
-            Assert.Equal(26, edit.PrintPage(g, bounds, 26 - 3));
+            // One pixel for each hundredth of an inch, the unit of the margins.
+            page.SetResolution(100, 100);
+            Demo.Call(document, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+            System.Drawing.Printing.PrintPageEventArgs e;
+            do
+            {
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    e = new System.Drawing.Printing.PrintPageEventArgs(g, margins, new Rectangle(0, 0, 850, 1100), null);
+                    Demo.Call(document, "OnPrintPage", e);
+                }
+                int next = Demo.Field<int>(edit, "printLine");
+                Assert.True(next > first);
+                first = next;
+                pages++;
+                for (int x = 0; x < 850; x++)
+                    Assert.Equal(Color.White.ToArgb(), page.GetPixel(x, margins.Bottom + 2).ToArgb());
+            } while (e.HasMorePages);
         }
+        Assert.Equal(131, first);
+        Assert.True(pages > 1);
     }
 
     [Fact]
@@ -153,6 +171,20 @@ public class EditorDemoTests
                 Assert.Equal("one\ntwo\nthree", edit.DocumentText);
             }
         });
+    }
+
+    [Fact]
+    public void WithNoSelectionIndentAndCommentKeepTheCaretOnItsText()
+    {
+        ProgramEdit edit = new ProgramEdit();
+        edit.ConfigFile = "*CSHARP.INI";
+        edit.Insert("string s;");
+        edit.SetCaretLineChar(new TextLocation(1, 5));
+        edit.IncreaseLineIndent();
+        ProgramEditTests.Type(edit, "|");
+        edit.CommentSelection();
+        ProgramEditTests.Type(edit, "|");
+        Assert.Equal("//\tstri||ng s;", edit.DocumentText);
     }
 
     [Fact]

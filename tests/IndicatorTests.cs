@@ -103,6 +103,13 @@ public class IndicatorTests
         edit.SetCustomBackColor(1, 3, Color.Blue);
         edit.RemoveCustomBackColor(2, 2);
         Assert.Equal(new[] { Color.Blue.ToArgb(), 0, Color.Blue.ToArgb() }, new[] { edit.GetCustomBackColor(1).ToArgb(), edit.GetCustomBackColor(2).ToArgb(), edit.GetCustomBackColor(3).ToArgb() });
+        // Enter at column 1 pushes the line's text and its mark down; Undo brings both back.
+        edit.SetCaretLineChar(new TextLocation(2, 1));
+        ProgramEditTests.Key(edit, Keys.Enter);
+        Assert.True(edit.HasIndicator(3, "Bookmark"));
+        Assert.False(edit.HasIndicator(2, "Bookmark"));
+        edit.Undo();
+        Assert.True(edit.HasIndicator(2, "Bookmark"));
     }
 
     class Probe : Indicator

@@ -53,6 +53,8 @@ public class IntelliTests
             ProgramEditTests.Type(edit, "object2.");
             Assert.Equal(15, edit.intelliList.RowsPerPage);
             Assert.True(edit.intelliList.List.Font.Italic);
+            Demo.Call(edit, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 60, 5, 0));
+            Assert.Null(edit.intelliList);
         }
     }
 

@@ -72,8 +72,14 @@ public class KeyboardTests
             Assert.Equal("t", target.Text);
             KeyboardTextBox box = new KeyboardTextBox();
             form.Controls.Add(box);
+            form.Show();
             Demo.Call(box, "OnClick", EventArgs.Empty);
-            Click((Keyboard)Demo.Call(Demo.Field<object>(box, "appKeyboard"), "get_Keyboard"), 20);   // y
+            // A click on the keyboard takes the focus from the box.
+            Form popup = Demo.Field<Form>(box, "appKeyboard");
+            Cursor.Position = popup.PointToScreen(new Point(popup.ClientSize.Width / 2, popup.ClientSize.Height / 2));
+            Demo.Call(box, "OnLostFocus", EventArgs.Empty);
+            Assert.True(popup.Visible);
+            Click(box.Keyboard, 20);   // y
             Assert.Equal("y", box.Text);
         }
     }

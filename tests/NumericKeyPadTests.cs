@@ -103,6 +103,29 @@ public class NumericKeyPadTests
     }
 
     [Fact]
+    public void NumericKeyPadTextBoxKeepsItsKeypadWhileItsKeysAreClicked()
+    {
+        using (Form form = new Form())
+        {
+            ObdaTra.NumericKeyPadTextBox box = new ObdaTra.NumericKeyPadTextBox();
+            form.Controls.Add(box);
+            form.Show();
+            Cursor.Position = box.PointToScreen(new Point(5, 5));
+            Demo.Call(box, "OnMouseEnter", EventArgs.Empty);
+            Form popup = Demo.Field<Form>(box, "mFormNumericKeypad");
+            Cursor.Position = popup.PointToScreen(new Point(popup.ClientSize.Width / 2, popup.ClientSize.Height / 2));
+            foreach (int key in new[] { 4, 5, 6, 1 })
+            {
+                // A click on the keypad takes the focus from the box.
+                Demo.Call(box, "OnLostFocus", EventArgs.Empty);
+                Assert.True(popup.Visible);
+                Click(box.NumericKeyPad, key);
+            }
+            Assert.Equal("4561", box.Text);
+        }
+    }
+
+    [Fact]
     public void TheKeyUnderEachPointFollowsTheNumberPadLayout()
     {
         Pad pad = new Pad();

@@ -120,11 +120,13 @@ namespace ObdaTra
 		}
 
 		/// <summary>
-		/// Only click mode hides on focus loss; in hover mode only the mouse hides it.
+		/// Only click mode hides on focus loss, unless the focus went with a click on the box or the
+		/// keyboard (showing the keyboard's window takes the focus); in hover mode only the mouse
+		/// hides it.
 		/// </summary>
 		private void KeyboardTextBox_LostFocus(object sender, EventArgs e) 
 		{
-			if (!autoPopup)
+			if (!autoPopup && !DrawingHelpers.IsMouseOverControl(this) && !(appKeyboard != null && DrawingHelpers.IsMouseOverControl(appKeyboard)))
 			{
 				if (appKeyboard != null)
 				{

@@ -367,9 +367,9 @@ namespace ObdaTra
 		#region Event Handlers
 		private void KpdFormMain_Deactivate(object sender, EventArgs e)
 		{
-			// Hidden only in auto-popup mode, and only if the pointer is not over the owner, so
-			// moving from the owner onto the keypad keeps it open.
-			if(mAutoPopup && mParent != null && !DrawingHelpers.IsMouseOverControl( mParent ) )
+			// Hidden only in auto-popup mode, and only if the pointer is over neither the owner nor
+			// the keypad, so moving from the owner onto the keypad keeps it open.
+			if(mAutoPopup && mParent != null && !DrawingHelpers.IsMouseOverControl( mParent ) && !DrawingHelpers.IsMouseOverControl( this ) )
 				this.Hide();
 		}
 		#endregion

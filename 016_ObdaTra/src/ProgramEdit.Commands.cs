@@ -200,6 +200,9 @@ namespace ObdaTra
 					TextLocation end = Insert( new TextLocation( l, 1 ), text );
 					action.AddAction( new ActionInsert( this, new TextLocation( l, 1 ), end ) );
 				}
+				// With no selection the caret stays with its text.
+				if( !wholeLines )
+					caret = new TextLocation( l, Math.Max( caret.C - remove, 1 ) + ( text ?? "" ).Length );
 			}
 			if( wholeLines )
 				selection.Select( new TextLocation( first, 1 ), new TextLocation( last, lines[last - 1].Length + 1 ), true );

@@ -33,10 +33,12 @@ namespace ObdaTra
 		}
 
 		/// <summary>
-		/// The colouring config: null for none, "*NAME.INI" for a built-in one, else the path of
-		/// an .ini file. A config that cannot be read leaves the text uncoloured.
+		/// The colouring config: null for none, "*NAME.INI" for a built-in one, a config's own text
+		/// (as ConfigEditor hands it back: it holds a line break), else the path of an .ini file. A
+		/// config that cannot be read leaves the text uncoloured.
 		/// </summary>
 		[System.ComponentModel.DefaultValue( null ), System.ComponentModel.Category( "Behavior" )]
+		[System.ComponentModel.Editor( typeof( ConfigEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 		public string ConfigFile
 		{
 			get { return configFile; }
@@ -44,7 +46,9 @@ namespace ObdaTra
 			{
 				configFile = value;
 				string text = null;
-				if( value != null && value.StartsWith( "*" ) )
+				if( value != null && value.IndexOf( '\n' ) >= 0 )
+					text = value;
+				else if( value != null && value.StartsWith( "*" ) )
 					text = aor( value.Substring( 1 ) );
 				else if( value != null && File.Exists( value ) )
 					text = File.ReadAllText( value );

@@ -99,13 +99,16 @@ namespace ObdaTra
 		}
 
 		/// <summary>
-		/// Prints the lines from firstPrinted on that fit in bounds, in the control's font and
-		/// colours; gives the first line of the next page.
+		/// Prints the lines from firstPrinted on that fit in bounds (in hundredths of an inch), in
+		/// the control's font and colours; gives the first line of the next page. The page is drawn
+		/// in points, a unit that a printer's text and its rectangles agree on.
 		/// </summary>
 		internal int PrintPage( Graphics g, Rectangle bounds, int firstPrinted )
 		{
+			g.PageUnit = GraphicsUnit.Point;
+			RectangleF area = new RectangleF( bounds.X * 0.72f, bounds.Y * 0.72f, bounds.Width * 0.72f, bounds.Height * 0.72f );
 			float height = Font.GetHeight( g );
-			int perPage = Math.Max( 1, (int)( bounds.Height / height ) );
+			int perPage = Math.Max( 1, (int)( area.Height / height ) );
 			using( StringFormat format = new StringFormat( StringFormat.GenericTypographic ) )
 			{
 				format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
@@ -113,14 +116,14 @@ namespace ObdaTra
 				int l = firstPrinted;
 				for( ; l <= lines.Count && l < firstPrinted + perPage; l++ )
 				{
-					float y = bounds.Y + ( l - firstPrinted ) * height;
+					float y = area.Y + ( l - firstPrinted ) * height;
 					string line = lines[l - 1];
 					for( int i = 0; i < line.Length; i++ )
 					{
 						if( line[i] == ' ' || line[i] == '\t' )
 							continue;
 						using( Brush brush = new SolidBrush( CharColor( l, i ) ) )
-							g.DrawString( line[i].ToString(), Font, brush, bounds.X + VisualColumn( new TextLocation( l, i + 1 ) ) * width, y, format );
+							g.DrawString( line[i].ToString(), Font, brush, area.X + VisualColumn( new TextLocation( l, i + 1 ) ) * width, y, format );
 					}
 				}
 				return l;
