@@ -108,6 +108,8 @@ public class NumericKeyPadTests
         using (Form form = new Form())
         {
             ObdaTra.NumericKeyPadTextBox box = new ObdaTra.NumericKeyPadTextBox();
+            // Another box holds the focus, as in the example, until the first key.
+            form.Controls.Add(new TextBox());
             form.Controls.Add(box);
             form.Show();
             Cursor.Position = box.PointToScreen(new Point(5, 5));

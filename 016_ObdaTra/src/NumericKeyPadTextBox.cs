@@ -269,8 +269,11 @@ namespace ObdaTra
 			{
 				this.SelectedText = this.CurrentChar.ToString();
 			}
-			// Focus returns here after a click on the popup keypad.
+			// Focus returns here after a click on the popup keypad, the caret staying after the key
+			// (Mono selects all of a box on its first focus, where .NET does not while a button is down).
+			int caret = this.SelectionStart;
 			this.Focus();
+			this.Select(caret, 0);
 		}
 
 		/// <summary>
