@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ObdaTra;
@@ -310,6 +311,39 @@ public class EditorDemoTests
             using (var again = new ProgramEditExpress.Form1())
                 Assert.EndsWith("XML.ini", Demo.Field<ProgramEdit>(again, "programEdit1").ConfigFile);
             File.Delete(".\\default.txt");
+        });
+    }
+
+    [Fact]
+    public void HelpAboutOpensTheAboutBoxAndItsOkButtonClosesIt()
+    {
+        AboutOpensAndCloses("001_ProgramEditExpress", () => new ProgramEditExpress.Form1());
+        AboutOpensAndCloses("015_ProgramEditPad", () => new ProgramEditPad.Form1());
+    }
+
+    static void AboutOpensAndCloses(string project, Func<Form> create)
+    {
+        ColouringTests.InFolderOf(project, () =>
+        {
+            using (Form form = create())
+            {
+                Form about = null;
+                EventHandler idle = (s, e) =>
+                {
+                    Form open = null;
+                    foreach (Form f in Application.OpenForms) if (f != form && f.Visible) open = f;
+                    if (open != null && about != null)
+                        open.Close(); // its OK did not close it: end the modal loop
+                    else if (open != null)
+                        foreach (Control c in (about = open).Controls) if (c is Button) ((Button)c).PerformClick();
+                };
+                Application.Idle += idle;
+                try { Menu(form, "menuItemAbout"); }
+                finally { Application.Idle -= idle; }
+                Assert.Equal("AboutDialog", about?.GetType().Name);
+                Assert.Equal(DialogResult.OK, about.DialogResult);
+                Assert.Contains(about.Controls.OfType<PictureBox>(), box => box.Image != null);
+            }
         });
     }
 }

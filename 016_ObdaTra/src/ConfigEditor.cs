@@ -103,7 +103,7 @@ namespace ObdaTra
       this.buttonCancel.DialogResult = DialogResult.Cancel; // cancel on dialog?
       this.buttonCancel.Location = new System.Drawing.Point(288, 248);
       this.buttonCancel.Name = "buttonCancel";
-      this.buttonCancel.Size = new System.Drawing.Size(80, 20);
+      this.buttonCancel.Size = new System.Drawing.Size(80, 24);
       this.buttonCancel.TabIndex = 4;
       this.buttonCancel.Text = "Cancel";
       // 
@@ -112,7 +112,7 @@ namespace ObdaTra
       this.buttonOK.DialogResult = DialogResult.OK; // Yes, we say OK
       this.buttonOK.Location = new System.Drawing.Point(200, 248);
       this.buttonOK.Name = "buttonOK";
-      this.buttonOK.Size = new System.Drawing.Size(80, 20);
+      this.buttonOK.Size = new System.Drawing.Size(80, 24);
       this.buttonOK.TabIndex = 3;
       this.buttonOK.Text = "OK";
       // 
@@ -138,7 +138,7 @@ namespace ObdaTra
       // 
       this.buttonLoad.Location = new System.Drawing.Point(112, 248);
       this.buttonLoad.Name = "button1";
-      this.buttonLoad.Size = new System.Drawing.Size(80, 20);
+      this.buttonLoad.Size = new System.Drawing.Size(80, 24);
       this.buttonLoad.TabIndex = 5;
       this.buttonLoad.Text = "Load Built-in";
       this.buttonLoad.Click += new EventHandler(
