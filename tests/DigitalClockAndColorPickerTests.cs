@@ -36,6 +36,9 @@ public class ColorCustomPickerTests
             Demo.Field<TextBox>(picker, "textBox4").Text = "200";
             Assert.Equal(1, changes);
             Assert.Equal(Color.FromArgb(200, 128, 0).ToArgb(), picker.SelectedColor.ToArgb());
+            PictureBox map = Demo.Field<PictureBox>(picker, "pictureBox1");
+            map.Size = new Size(100, 95);
+            Assert.Equal(new Size(100, 95), map.Image.Size);
         }
     }
 

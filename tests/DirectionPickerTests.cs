@@ -71,8 +71,14 @@ public class DirectionPickerTests
         Assert.Equal(1, at(5, 75));
         Assert.Equal(2, at(40, 75));
         Assert.Equal(-1, at(100, 5));
+        Demo.Call(picker, "OnMouseDown", At(picker, 5));
+        Demo.Call(picker, "OnMouseUp", At(picker, 5));
         picker.MajorDirectionsOnly = true;
         Assert.Equal(-1, at(5, 5));
         Assert.Equal(8, at(40, 5));
+        Assert.Equal(ObdaTra.DirectionType.Center, picker.Direction);
+        picker.ArrowAutoSize = false;
+        picker.ArrowSize = 9;
+        Assert.Equal(9, picker.ArrowSize);
     }
 }

@@ -83,6 +83,17 @@ public class FontPickerTests
     }
 
     [Fact]
+    public void ARegularFontAssignedAfterABoldUnderlinedOneComesBackRegular()
+    {
+        FontPicker picker = new FontPicker();
+        FontPickerPopup popup = new FontPickerPopup(picker);
+        picker.SelectedFont = popup.SelectedFont = new Font("DejaVu Sans", 12, FontStyle.Bold | FontStyle.Underline | FontStyle.Strikeout);
+        picker.SelectedFont = popup.SelectedFont = new Font("DejaVu Sans", 12);
+        Assert.Equal(FontStyle.Regular, picker.SelectedFont.Style);
+        Assert.Equal(FontStyle.Regular, popup.SelectedFont.Style);
+    }
+
+    [Fact]
     public void TheDirectionPickerButtonsPopupOpensAndTakesThePickedDirection()
     {
         using (Form form = new Form())

@@ -23,15 +23,22 @@ public class KeyboardTests
             box.Multiline = true;
             keyboard.TextBox = box;
             Click(keyboard, 15);          // q
-            Click(keyboard, 41);          // Shift, for one key
-            Click(keyboard, 16);          // W
+            Click(keyboard, 41);          // Shift, for one key, held: it repeats shifted
+            Rectangle w = (Rectangle)Demo.Call(keyboard, "GetButtonRectangle", 16);
+            var held = new MouseEventArgs(MouseButtons.Left, 1, w.X + w.Width / 2, w.Y + w.Height / 2, 0);
+            Demo.Call(keyboard, "OnMouseDown", held);
+            Demo.Call(keyboard, "tmr_Elapsed", null, null);
+            Demo.Call(keyboard, "OnMouseUp", held);
+            Click(keyboard, 16);          // w
             Click(keyboard, 17);          // e
             Click(keyboard, 28);          // Caps
+            keyboard.CurrentChar = 'r';
+            Assert.Equal('r', keyboard.CurrentChar);
             Click(keyboard, 18);          // R
             Click(keyboard, 13);          // Back
             Click(keyboard, 40);          // Enter
             Click(keyboard, 53);          // Space
-            Assert.Equal("qWe\r\n ", box.Text);
+            Assert.Equal("qWWwe\r\n ", box.Text);
         }
     }
 
@@ -44,13 +51,13 @@ public class KeyboardTests
             keyboard.TextBox = box;
             int ups = 0;
             keyboard.ButtonUp += (s, e) => ups++;
-            foreach (Keys key in new[] { Keys.A, Keys.D1, Keys.OemMinus })
+            foreach (Keys key in new[] { Keys.A, Keys.D1, Keys.OemMinus, Keys.Multiply, Keys.Add, Keys.D8 })
             {
                 Demo.Call(keyboard, "OnKeyDown", new KeyEventArgs(key));
                 Demo.Call(keyboard, "OnKeyUp", new KeyEventArgs(key));
             }
-            Assert.Equal("a1-", box.Text);
-            Assert.Equal(3, ups);
+            Assert.Equal("a1-*+8", box.Text);
+            Assert.Equal(6, ups);
         }
     }
 

@@ -55,6 +55,12 @@ public class MarqueeTests
             Demo.Call(m6, "OnMouseLeave", EventArgs.Empty);
             m6.Step();
             Assert.NotEqual(before, m6.TextOrigin);
+            Demo.Call(m6, "OnMouseEnter", EventArgs.Empty);
+            m6.FreezeUnderMouse = false;
+            Demo.Call(m6, "OnMouseLeave", EventArgs.Empty);
+            before = m6.TextOrigin;
+            m6.Step();
+            Assert.NotEqual(before, m6.TextOrigin);
         }
     }
 

@@ -25,6 +25,12 @@ public class NumericKeyPadTests
         using (var form = new NumericKeyPad.Form1())
         {
             TextBox box = Demo.Field<TextBox>(form, "textBox1");
+            Pad first = Demo.Field<Pad>(form, "numericKeyPad1");
+            int presses = 0;
+            first.ButtonPress += (s, e) => presses++;
+            Demo.Call(first, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Demo.Call(first, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.Equal(0, presses);
             for (int n = 1; n <= 8; n++)
                 Click(Demo.Field<Pad>(form, "numericKeyPad" + n), n);
             Assert.Equal("12345678", box.Text);
@@ -95,6 +101,7 @@ public class NumericKeyPadTests
             form.Controls.Add(target);
             form.Controls.Add(button);
             Assert.NotNull(button.Image);
+            Assert.Null(button.NumericKeyPad);
             Demo.Call(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
             Click(button.NumericKeyPad, 9);
             Click(button.NumericKeyPad, 10);
@@ -112,6 +119,7 @@ public class NumericKeyPadTests
             form.Controls.Add(new TextBox());
             form.Controls.Add(box);
             form.Show();
+            Assert.Null(box.NumericKeyPad);
             Cursor.Position = box.PointToScreen(new Point(5, 5));
             Demo.Call(box, "OnMouseEnter", EventArgs.Empty);
             Form popup = Demo.Field<Form>(box, "mFormNumericKeypad");

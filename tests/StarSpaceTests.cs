@@ -115,4 +115,16 @@ public class StarSpaceTests
         }
         Assert.Equal(20, Demo.Field<Array>(space, "stars").Length);
     }
+
+    [Fact]
+    public void TheDesignerWritesColoursAndOptionsThatDifferFromTheControlsOwnStart()
+    {
+        Space space = new Space();
+        space.Stop();
+        space.ForeColor1 = SystemColors.ControlText;
+        ObdaTra.FontPickerButton button = new ObdaTra.FontPickerButton();
+        button.ListInFont = false;
+        Assert.True(System.ComponentModel.TypeDescriptor.GetProperties(space)["ForeColor1"].ShouldSerializeValue(space));
+        Assert.True(System.ComponentModel.TypeDescriptor.GetProperties(button)["ListInFont"].ShouldSerializeValue(button));
+    }
 }

@@ -17,7 +17,7 @@ namespace ObdaTra
         BorderSide s1 = (BorderSide)e.Value;
         Rectangle r1 = new Rectangle(e.Bounds.Location, e.Bounds.Size);
         r1.Inflate(-3, -3);
-        Pen p1 = new Pen(new SolidBrush(Color.Black), 1);
+        Pen p1 = new Pen(Color.Black, 1);
         if((s1 & BorderSide.Left) == BorderSide.Left)
         {
           e.Graphics.DrawLine(p1, r1.Left, r1.Top, r1.Left, r1.Bottom - 1);
@@ -34,6 +34,7 @@ namespace ObdaTra
         {
           e.Graphics.DrawLine(p1, r1.Left, r1.Bottom - 1, r1.Right - 1, r1.Bottom - 1);
         }
+        p1.Dispose();
       }
     }
   }

@@ -56,7 +56,7 @@ namespace ObdaTra {
 			var norm = this.Normalize();
 			var crNorm = cr.Normalize();
 			// Comparisons are strict, so (2,5) and (5,8), which share only 5, do not intersect.
-			return (norm.End > crNorm.Start && norm.Start < crNorm.Start) || (crNorm.End > norm.Start && crNorm.Start < norm.Start);
+			return (norm.End > crNorm.Start && norm.Start <= crNorm.Start) || (crNorm.End > norm.Start && crNorm.Start < norm.Start);
 		}
 
 
@@ -75,7 +75,7 @@ namespace ObdaTra {
 			return (cr1.Start == cr2.Start) && (cr1.End == cr2.End);
 		}
 		public override int GetHashCode() {
-			return this.ToString().GetHashCode();
+			return this.Normalize().ToString().GetHashCode();
 		}
 
 

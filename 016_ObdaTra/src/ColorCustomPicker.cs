@@ -651,8 +651,11 @@ namespace ObdaTra
 
 		private void pictureBox1_SizeChanged(object sender, System.EventArgs e)
 		{
+			System.Drawing.Bitmap old = this.pictureBmp;
 			this.pictureBmp = new System.Drawing.Bitmap(this.pictureBmp, 
 				this.pictureBox1.Size);
+			this.pictureBox1.Image = this.pictureBmp;
+			old.Dispose();
 			this.x = (int)Math.Round(SelectedColor.GetHue()/360.0 
 				* (pictureBmp.Width - 1.0));
 			this.y = (int)Math.Round((1-SelectedColor.GetSaturation())
@@ -663,8 +666,11 @@ namespace ObdaTra
 		private void pictureBox2_SizeChanged(object sender, System.EventArgs e)
 		{
 			// Only the height follows the picture box. The bar keeps its bitmap width.
+			System.Drawing.Bitmap old = this.pictureBar;
 			this.pictureBar = new System.Drawing.Bitmap(this.pictureBar, 
 				pictureBar.Width, this.pictureBox2.Height);
+			this.pictureBox2.Image = this.pictureBar;
+			old.Dispose();
 			this.z = (int)Math.Round((1-SelectedColor.GetBrightness())
 				* (pictureBar.Height - 1.0));
 			UpdateBar();

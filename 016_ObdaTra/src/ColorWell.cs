@@ -214,7 +214,7 @@ namespace ObdaTra
 
                         if (ColorCustomPickerPopup != null)
                         {
-                            if (nColor >= 0 && nColor < cWells.Length)
+                            if (nColor >= 0 && nColor < Math.Min(nCols * nRows, cWells.Length))
                             {
                                 ColorCustomPickerPopup.SelectedColor = cWells[nColor];
                                 return;
@@ -527,7 +527,7 @@ namespace ObdaTra
             {
                 // Resolves main wells first, then custom wells when allowed; for -1 or an index
                 // past both it falls back to the value last assigned to this property.
-                if (nSelectedWell >= 0 && nSelectedWell < cWells.Length)
+                if (nSelectedWell >= 0 && nSelectedWell < Math.Min(nCols * nRows, cWells.Length))
                 {
                     return cWells[nSelectedWell];
                 }
@@ -764,7 +764,7 @@ namespace ObdaTra
         }
         public bool AddCustomColor()
         {
-            return AddCustomColor(cSelectedColor);
+            return AddCustomColor(SelectedColor);
         }
 
         /// <summary>

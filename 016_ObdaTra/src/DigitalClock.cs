@@ -49,9 +49,9 @@ namespace ObdaTra
             SetStyle(ControlStyles.Selectable, false);
             // The interval is in milliseconds, so the clock repaints once per second.
             this.timer.Interval = 1000D;
-            // System.Timers.Timer raises Elapsed on a thread-pool thread because no
-            // SynchronizingObject is set, so this handler only invalidates and does no drawing
-            // itself.
+            // The tick touches the control, so it is raised on the UI thread; the handler only
+            // invalidates and does no drawing itself.
+            this.timer.SynchronizingObject = this;
             this.timer.Elapsed += (sender, e) => Invalidate();
             this.timer.Start();
             // These match the DefaultValue attributes on ForeColor1 and BackColor1, so the
@@ -62,11 +62,15 @@ namespace ObdaTra
 
         protected override void Dispose(bool disposing)
         {
-            // The timer is disposed only on the explicit dispose path, which stops the ticks once
-            // the control is gone.
+            // The timer and the tooltip are disposed only on the explicit dispose path, which
+            // stops the ticks once the control is gone.
             if (disposing && this.timer != null)
             {
                 this.timer.Dispose();
+            }
+            if (disposing && this.toolTip != null)
+            {
+                this.toolTip.Dispose();
             }
 
             base.Dispose(disposing);

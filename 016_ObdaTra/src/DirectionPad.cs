@@ -106,6 +106,8 @@ namespace ObdaTra
             // timer settings
             //
             this.timer.Interval = 200.0;
+            // The repeat touches the control and the button handlers, so it runs on the UI thread.
+            this.timer.SynchronizingObject = this;
             this.timer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnTimerElapsed);
 
             // Both the gain and the loss of focus repaint the control, because the focus rectangle
@@ -137,12 +139,14 @@ namespace ObdaTra
         /// </param>
         protected override void Dispose(bool disposing)
         {
-            // Only the timer needs explicit disposal; once it is disposed, OnButtonDown can no
-            // longer restart it.
+            // The timer and the tooltip need explicit disposal; once the timer is disposed,
+            // OnButtonDown can no longer restart it.
             if (disposing)
             {
                 if (this.timer != null)
                     this.timer.Dispose();
+                if (this.toolTip != null)
+                    this.toolTip.Dispose();
             }
 
             base.Dispose(disposing);
@@ -204,9 +208,19 @@ namespace ObdaTra
 
                 this.OnButtonDown(EventArgs.Empty);
                 e.Handled = true;
-                // keyDown is set after OnButtonDown has run; the first timer tick after that
-                // releases the key press.
+                // keyDown is set after OnButtonDown has run; the key-up, or the first tick
+                // without focus, releases the key press.
                 this.keyDown = true;
+            }
+        }
+        private void OnDirectionPad_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (this.keyDown && this.CellNumberFromKeyEventArgs(e) != -1)
+            {
+                this.keyDown = false;
+                this.Invalidate();
+                this.OnButtonUp(EventArgs.Empty);
+                e.Handled = true;
             }
         }
         private void OnDirectionPad_MouseDown(object sender, MouseEventArgs e)
@@ -275,12 +289,11 @@ namespace ObdaTra
         }
 
         /// <summary>
-        /// Runs on a timer thread. The order of the checks matters: while the control has focus it
-        /// keeps repeating, even after a key has been released.
+        /// Runs on the UI thread. The order of the checks matters: while the control has focus it
+        /// keeps repeating until the key or the mouse button is released.
         /// </summary>
         private void OnTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            // Focused is read from a non-UI thread at this point.
             if (this.Focused == true)
             {
                 this.OnButtonDown(EventArgs.Empty);
@@ -625,6 +638,14 @@ namespace ObdaTra
         public bool ArrowAutoSize
         {
             get { return this.arrowAutoSize; }
+            set
+            {
+                if (this.arrowAutoSize != value)
+                {
+                    this.arrowAutoSize = value;
+                    this.Invalidate();
+                }
+            }
         }
 
         /// <summary>
@@ -691,10 +712,10 @@ namespace ObdaTra
 
                     if (this.majorDirectionsOnly == true)
                     {
-                        // The centre cell 5 is cleared here too, although DrawButton still draws
-                        // it in major-only mode.
+                        // The centre cell 5 stays, since DrawButton still draws it in major-only
+                        // mode.
                         if ((this.activeButton != 2 && this.activeButton != 4) &&
-                            (this.activeButton != 6 && this.activeButton != 8))
+                            (this.activeButton != 6 && this.activeButton != 8) && this.activeButton != 5)
                         {
                             // The assignment goes through ActiveButton so that Direction falls
                             // back to None along with the selection.

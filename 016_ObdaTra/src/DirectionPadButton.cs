@@ -27,7 +27,7 @@ namespace ObdaTra
             private ToolStripControlHost controlHost;
 
             /// <summary>
-            /// parentControl is not used; the popup is not tied to the button in any way.
+            /// parentControl is not used; the button places the popup each time it shows it.
             /// </summary>
             public DirectionPadDropDown(DirectionPadButton parentControl)
                 : base()
@@ -113,9 +113,8 @@ namespace ObdaTra
                 };
                 
                 this.dropDown.DropShadowEnabled = true;
-                // Show() is called without a location, so the popup is not placed relative to the
-                // button.
-                this.dropDown.Show();
+                // The popup opens below the button.
+                this.dropDown.Show(this, new Point(0, this.Height));
             }
             else
             {
@@ -125,16 +124,20 @@ namespace ObdaTra
                     this.dropDown.Hide();
                 else
                 {
-                    this.dropDown.Show();
+                    this.dropDown.Show(this, new Point(0, this.Height));
                 }
             }
         }
         /// <summary>
-        /// Each change of parent subscribes to the new parent's LocationChanged, and none of these
-        /// subscriptions is ever removed.
+        /// Each change of parent moves the LocationChanged subscription from the old parent to
+        /// the new one.
         /// </summary>
+        private Control watchedParent = null;
         private void OnDirectionPadButton_ParentChanged(object sender, EventArgs e)
         {
+            if (this.watchedParent != null)
+                this.watchedParent.LocationChanged -= new EventHandler(DirectionPadButton_LocationChanged);
+            this.watchedParent = this.Parent;
             if (this.Parent != null)
             {
                 this.Parent.LocationChanged += new EventHandler(DirectionPadButton_LocationChanged);
@@ -146,7 +149,7 @@ namespace ObdaTra
             // moved.
             if (this.dropDown != null && this.dropDown.Visible == true)
             {
-                this.dropDown.Show();
+                this.dropDown.Show(this, new Point(0, this.Height));
             }
         }
         private void DirectionPadButton_LostFocus(object sender, EventArgs e)

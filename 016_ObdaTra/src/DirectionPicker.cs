@@ -110,10 +110,12 @@ namespace ObdaTra
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // The timer is a component and must be disposed explicitly. The control's own disposal
-            // does not stop it.
+            // The timer and the tooltip are components and must be disposed explicitly. The
+            // control's own disposal does not stop them.
             if (disposing && repeatTimer != null)
                 repeatTimer.Dispose();
+            if (disposing && toolTip != null)
+                toolTip.Dispose();
             base.Dispose(disposing);
         }
 
@@ -548,6 +550,14 @@ namespace ObdaTra
         public bool ArrowAutoSize
         {
             get { return arrowAutoSize; }
+            set
+            {
+                if (arrowAutoSize != value)
+                {
+                    arrowAutoSize = value;
+                    Invalidate();
+                }
+            }
         }
 
         /// <summary>
@@ -607,9 +617,9 @@ namespace ObdaTra
                 if (majorDirectionsOnly != value)
                 {
                     majorDirectionsOnly = value;
-                    // When switching to major directions only, a selected corner or centre zone
-                    // would have no visible button, so the selection is cleared.
-                    if (majorDirectionsOnly && activeZone != 2 && activeZone != 4 && activeZone != 6 && activeZone != 8)
+                    // When switching to major directions only, a selected corner zone would have no
+                    // visible button, so the selection is cleared; the centre stays.
+                    if (majorDirectionsOnly && activeZone != 2 && activeZone != 4 && activeZone != 6 && activeZone != 8 && activeZone != 5)
                     {
                         ActiveZone = -1;
                     }

@@ -89,11 +89,15 @@ namespace ObdaTra
 
         /// <summary>
         /// The popup is placed in screen coordinates, so moving the parent must also reposition an
-        /// open popup. Each parent change adds another handler, and a parent that is left is never
-        /// unsubscribed.
+        /// open popup. Each parent change moves the handler from the parent that is left to the
+        /// new one.
         /// </summary>
+        private Control watchedParent = null;
         private void OnParentChangedHandler(object sender, EventArgs e)
         {
+            if (watchedParent != null)
+                watchedParent.LocationChanged -= OnLocationChangedHandler;
+            watchedParent = Parent;
             if (Parent != null)
                 Parent.LocationChanged += OnLocationChangedHandler;
         }
@@ -298,7 +302,7 @@ namespace ObdaTra
             else // (r1.X + mnuWth > scrRight) 
             {
                 // Reach the edge of the screen, adjust position
-                if (Screen.FromPoint(new Point(r1.X + r1.Width, 0)) == screen)
+                if (Screen.FromPoint(new Point(r1.X + r1.Width, r1.Bottom)).Equals(screen))
                 {
                     // parent is at the right edge of the screen
                     location.X = r1.Right - mnuWth;

@@ -514,19 +514,24 @@ namespace ObdaTra
 					}
 					try
 					{
-						font = new Font(family, base.Font.Size, FontStyle.Bold);
+						Font next = new Font(family, base.Font.Size, FontStyle.Bold);
+						if (font != base.Font) font.Dispose();
+						font = next;
 					}
 					catch
 					{
 					}
 					try
 					{
-						font = new Font(family, base.Font.Size, FontStyle.Regular);
+						Font next = new Font(family, base.Font.Size, FontStyle.Regular);
+						if (font != base.Font) font.Dispose();
+						font = next;
 					}
 					catch
 					{
 					}
 					SizeF sizeF = e.Graphics.MeasureString(family, font);
+					if (font != base.Font) font.Dispose();
 					if ((int)sizeF.Height > e.ItemHeight)
 					{
 						e.ItemHeight = (int)sizeF.Height;
@@ -570,14 +575,18 @@ namespace ObdaTra
 					}
 					try
 					{
-						font = new Font(text, base.Font.Size, FontStyle.Bold);
+						Font next = new Font(text, base.Font.Size, FontStyle.Bold);
+						if (font != base.Font) font.Dispose();
+						font = next;
 					}
 					catch
 					{
 					}
 					try
 					{
-						font = new Font(text, base.Font.Size, FontStyle.Regular);
+						Font next = new Font(text, base.Font.Size, FontStyle.Regular);
+						if (font != base.Font) font.Dispose();
+						font = next;
 					}
 					catch
 					{
@@ -589,6 +598,14 @@ namespace ObdaTra
 					}
 				}
 				e.Graphics.DrawString(text, font, brush, bounds);
+				if (font != base.Font)
+				{
+					font.Dispose();
+				}
+				if (brush != SystemBrushes.HighlightText)
+				{
+					brush.Dispose();
+				}
 			};
 			this.labelFontStyle.Location = new Point(164, 6);
 			this.labelFontStyle.Name = "labelFontStyle";
@@ -688,9 +705,20 @@ namespace ObdaTra
 			this.labelSample.Paint += delegate(object sender, PaintEventArgs e)
 			{
 				// Assigned only when it differs: under Mono every Font assignment repaints the label.
-				if (!this.labelSample.Font.Equals(this.SelectedFont))
+				// The font replaced is disposed unless it is the parent's, and so is an unused one.
+				Font selected = this.SelectedFont;
+				Font old = this.labelSample.Font;
+				if (!old.Equals(selected))
 				{
-					this.labelSample.Font = this.SelectedFont;
+					this.labelSample.Font = selected;
+					if (old != this.labelSample.Parent.Font)
+					{
+						old.Dispose();
+					}
+				}
+				else
+				{
+					selected.Dispose();
 				}
 				string text2;
 				switch (this.comboBoxScript.Text)
@@ -725,7 +753,10 @@ namespace ObdaTra
 				}
 				Color color = Color.FromName(this.comboBoxColor.Text);
 				SizeF sizeF = e.Graphics.MeasureString(text2, this.labelSample.Font);
-				e.Graphics.DrawString(text2, this.labelSample.Font, new SolidBrush(color), (float)this.labelSample.ClientRectangle.Left + ((float)this.labelSample.ClientRectangle.Width - sizeF.Width) / 2f, (float)this.labelSample.ClientRectangle.Top + ((float)this.labelSample.ClientRectangle.Height - sizeF.Height) / 2f);
+				using (Brush brush = new SolidBrush(color))
+				{
+					e.Graphics.DrawString(text2, this.labelSample.Font, brush, (float)this.labelSample.ClientRectangle.Left + ((float)this.labelSample.ClientRectangle.Width - sizeF.Width) / 2f, (float)this.labelSample.ClientRectangle.Top + ((float)this.labelSample.ClientRectangle.Height - sizeF.Height) / 2f);
+				}
 			};
 			this.comboBoxColor.DrawMode = DrawMode.OwnerDrawFixed;
 			this.comboBoxColor.Location = new Point(164, 204);
@@ -754,6 +785,12 @@ namespace ObdaTra
 				Rectangle bounds = e.Bounds;
 				bounds.X += width + 4;
 				e.Graphics.DrawString(this.comboBoxColor.Items[e.Index].ToString(), this.Font, brush, bounds);
+				pen.Dispose();
+				brush2.Dispose();
+				if (brush != SystemBrushes.HighlightText)
+				{
+					brush.Dispose();
+				}
 			};
 			this.labelColor.Location = new Point(164, 189);
 			this.labelColor.Name = "labelColor";
@@ -967,20 +1004,14 @@ namespace ObdaTra
 				}
 				return new Font(this.comboBoxFont.Text, float.Parse(this.comboBoxSize.Text), fontStyle);
 			}
-			// The setter only ever sets the effect boxes; it never clears them. The style is left
-			// as it is for a font with neither bold nor italic.
+			// The setter sets and clears the effect boxes, and a font with neither bold nor italic
+			// sets the style to Regular.
 			set
 			{
 				this.comboBoxFont.Text = value.Name;
 				this.comboBoxSize.Text = value.Size.ToString();
-				if (value.Underline)
-				{
-					this.checkBoxUnderline.Checked = true;
-				}
-				if (value.Strikeout)
-				{
-					this.checkBoxStrikeout.Checked = true;
-				}
+				this.checkBoxUnderline.Checked = value.Underline;
+				this.checkBoxStrikeout.Checked = value.Strikeout;
 				if (value.Bold && value.Italic)
 				{
 					this.comboBoxFontStyle.Text = "Bold Italic";
@@ -994,7 +1025,9 @@ namespace ObdaTra
 				if (value.Italic)
 				{
 					this.comboBoxFontStyle.Text = "Italic";
+					return;
 				}
+				this.comboBoxFontStyle.Text = "Regular";
 			}
 		}
 

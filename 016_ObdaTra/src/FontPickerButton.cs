@@ -59,12 +59,15 @@ namespace ObdaTra {
 		}
 
 		/// <summary>
-		/// The container is disposed only on an explicit Dispose, not when called from a finalizer
-		/// with disposing false.
+		/// The container and the popup are disposed only on an explicit Dispose, not when called
+		/// from a finalizer with disposing false.
 		/// </summary>
 		protected override void Dispose( bool disposing ){
 			if( disposing && components != null ){
 				components.Dispose();
+			}
+			if( disposing && FontPickerPopup != null ){
+				FontPickerPopup.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -103,9 +106,10 @@ namespace ObdaTra {
 					FontPickerPopup.Hide();
 				};
 				// Losing activation, such as clicking elsewhere, hides the popup without raising
-				// Ok or Cancel.
+				// Ok or Cancel. A press on the button is left to MouseDown, which toggles it.
 				FontPickerPopup.Deactivate += delegate( object s, EventArgs a ) {
-					FontPickerPopup.Hide();
+					if (!DrawingHelpers.IsMouseOverControl( this ))
+						FontPickerPopup.Hide();
 				};
 				// The popup's change events are re-raised from the button with the button as
 				// sender and empty args. Subscribers therefore never see the popup object or
@@ -309,7 +313,7 @@ namespace ObdaTra {
 		/// Controls whether to list the font names in their font.
 		/// </summary>
 		[Browsable( true )]
-		[DefaultValue( false )]
+		[DefaultValue( true )]
 		[Category( "Misc" )]
 		[Description( "Controls whether to list the font names in their font." )]
 		public bool ListInFont {

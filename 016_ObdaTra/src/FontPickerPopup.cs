@@ -482,6 +482,9 @@ namespace ObdaTra
                 Rectangle rectText = e.Bounds;
                 rectText.X += (itemWidth + 4);
                 e.Graphics.DrawString(comboBoxColor.Items[e.Index].ToString(), Font, itemBrush, rectText);
+                pen.Dispose();
+                brush.Dispose();
+                if (itemBrush != SystemBrushes.HighlightText) itemBrush.Dispose();
             });
             // 
             // labelColor
@@ -822,21 +825,20 @@ namespace ObdaTra
             }
             set
             {
-                // Only sets the underline and strikeout boxes, never clears them, and leaves the
-                // style text unchanged for a regular font; values from an earlier assignment can
-                // remain.
+                // Sets and clears the underline and strikeout boxes and the style text, so nothing
+                // from an earlier assignment remains.
                 comboBoxFont.Text = value.Name;
                 comboBoxSize.Text = value.Size.ToString();
-                if (value.Underline)
-                    checkBoxUnderline.Checked = true;
-                if (value.Strikeout)
-                    checkBoxStrikeout.Checked = true;
+                checkBoxUnderline.Checked = value.Underline;
+                checkBoxStrikeout.Checked = value.Strikeout;
                 if (value.Bold && value.Italic)
                     comboBoxFontStyle.Text = "Bold Italic";
                 else if (value.Bold)
                     comboBoxFontStyle.Text = "Bold";
                 else if (value.Italic)
                     comboBoxFontStyle.Text = "Italic";
+                else
+                    comboBoxFontStyle.Text = "Regular";
             }
         }
 
@@ -1382,9 +1384,8 @@ namespace ObdaTra
             {
                 MessageBox.Show("The size must be a valid number.", "Font",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
-                // Setting a result other than OK or Cancel keeps the modal dialog open so the user
-                // can correct the size.
-                DialogResult = DialogResult.Retry;
+                // Setting no result keeps the modal dialog open so the user can correct the size.
+                DialogResult = DialogResult.None;
             }
             else
             {
@@ -1527,16 +1528,21 @@ namespace ObdaTra
                         FontStyle.Italic);
                 }
                 catch { }
+                // The font replaced is disposed, as is the last one once drawn.
                 try
                 {
-                    font = new Font(fname, this.Font.Size, FontStyle
+                    Font next = new Font(fname, this.Font.Size, FontStyle
                         .Bold);
+                    if (font != this.Font) font.Dispose();
+                    font = next;
                 }
                 catch { }
                 try
                 {
-                    font = new Font(fname, this.Font.Size,
+                    Font next = new Font(fname, this.Font.Size,
                         FontStyle.Regular);
+                    if (font != this.Font) font.Dispose();
+                    font = next;
                 }
                 catch { }
                 int itsize = (int)e.Graphics.MeasureString(fname,
@@ -1546,6 +1552,8 @@ namespace ObdaTra
             }
 
             e.Graphics.DrawString(fname, font, itemBrush, textRect);
+            if (font != this.Font) font.Dispose();
+            if (itemBrush != SystemBrushes.HighlightText) itemBrush.Dispose();
         }
         #endregion
 
@@ -1594,16 +1602,21 @@ namespace ObdaTra
                 catch { }
                 try
                 {
-                    font = new Font(fam, this.Font.Size, FontStyle.Bold);
+                    Font next = new Font(fam, this.Font.Size, FontStyle.Bold);
+                    if (font != this.Font) font.Dispose();
+                    font = next;
                 }
                 catch { }
                 try
                 {
-                    font = new Font(fam, this.Font.Size, FontStyle.Regular);
+                    Font next = new Font(fam, this.Font.Size, FontStyle.Regular);
+                    if (font != this.Font) font.Dispose();
+                    font = next;
                 }
                 catch { }
 
                 SizeF sizeType = e.Graphics.MeasureString(fam, font);
+                if (font != this.Font) font.Dispose();
                 // Only grows the item height; a face shorter than the default keeps the default
                 // row height.
                 if ((int)sizeType.Height > e.ItemHeight)
@@ -1671,8 +1684,16 @@ namespace ObdaTra
             // Built again on every paint, so style, size, effects and script changes show up as
             // soon as the label is invalidated.
             // Assigned only when it differs: under Mono every Font assignment repaints the label.
-            if (!labelSample.Font.Equals(SelectedFont))
-                labelSample.Font = SelectedFont;
+            // The font replaced is disposed unless it is the parent's, and so is an unused one.
+            Font selected = SelectedFont;
+            Font old = labelSample.Font;
+            if (!old.Equals(selected))
+            {
+                labelSample.Font = selected;
+                if (old != labelSample.Parent.Font) old.Dispose();
+            }
+            else if (selected != this.Font)
+                selected.Dispose();
             string outputText ;
             // Picks sample text by the script name reported by GDI; names not listed here fall
             // back to plain Latin letters.
@@ -1710,10 +1731,11 @@ namespace ObdaTra
             // The text is centred both ways in the label, e.g. a 100-pixel-wide sample in a
             // 276-pixel label starts at x = 88.
             SizeF sizeText = e.Graphics.MeasureString(outputText, labelSample.Font);
-            e.Graphics.DrawString(outputText, labelSample.Font,
-                new SolidBrush(SelectedColor), 
-                labelSample.ClientRectangle.Left + (labelSample.ClientRectangle.Width - sizeText.Width) / 2, 
-                labelSample.ClientRectangle.Top + (labelSample.ClientRectangle.Height - sizeText.Height) / 2);
+            using (Brush brush = new SolidBrush(SelectedColor))
+                e.Graphics.DrawString(outputText, labelSample.Font,
+                    brush, 
+                    labelSample.ClientRectangle.Left + (labelSample.ClientRectangle.Width - sizeText.Width) / 2, 
+                    labelSample.ClientRectangle.Top + (labelSample.ClientRectangle.Height - sizeText.Height) / 2);
         }
         #endregion
     }

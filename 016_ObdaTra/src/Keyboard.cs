@@ -668,7 +668,9 @@ namespace ObdaTra {
 				}//else if
 				else {
 					// Ordinary keys mark the press as keyboard-driven. DrawButton shows the key as
-					// pushed and tmr_Elapsed can release it.
+					// pushed and tmr_Elapsed can release it. The keypad's * and + are shifted keys.
+					if (e.KeyCode == Keys.Multiply || e.KeyCode == Keys.Add)
+						sh = true;
 					useFocus = true;
 					OnButtonDown(EventArgs.Empty);
 				}//else
@@ -692,6 +694,8 @@ namespace ObdaTra {
 					Invalidate();
 				}//else if
 				else {
+					if (e.KeyCode == Keys.Multiply || e.KeyCode == Keys.Add)
+						sh = false;
 					Invalidate();
 					OnButtonUp(EventArgs.Empty);
 				}//else
@@ -723,10 +727,9 @@ namespace ObdaTra {
 						sh = !sh;
 					}//else if
 					else {
-						// The character is sent before shift is cleared, so a latched shift
-						// applies to exactly one key.
+						// A latched shift stays on while the key repeats and is cleared when the
+						// mouse is released, so it applies to exactly one key.
 						OnButtonDown(EventArgs.Empty);
-						sh = false;
 					}//else
 				}
 				Invalidate();
@@ -737,6 +740,9 @@ namespace ObdaTra {
 			Capture = false;
 			if (useMouse) {
 				useMouse = false;
+				if (button != 28 && button != 41 && button != 52) {
+					sh = false;
+				}//if
 				// The release point may be outside every key; -1 is accepted by Button and clears
 				// the highlight.
 				int tmpButton = GetButton(e.X, e.Y);
@@ -839,6 +845,7 @@ namespace ObdaTra {
 					DrawText(pe.Graphics, br.X + br.Width / 2, br.Y + br.Height / 2, but);
 				}//else
 			}//else
+			br1.Dispose();
 		} // DrawButton()
 
 
@@ -850,6 +857,7 @@ namespace ObdaTra {
 			// the label on (x, y).
 			SizeF size = g.MeasureString(text, Font, 1000, StringFormat.GenericTypographic);
 			g.DrawString(text, Font, br, (int)(x - (size.Width / 2)), (int)(y - (size.Height / 2)), StringFormat.GenericTypographic);
+			br.Dispose();
 		} // DrawText()
 
 
@@ -935,7 +943,7 @@ namespace ObdaTra {
 				case Keys.D8:
 				case Keys.NumPad8:
 				// The numeric keypad '*' maps to the 8 key, whose shifted character is '*'; Add
-				// maps to '=' / '+' in the same way.
+				// maps to '=' / '+' in the same way. Keyboard_KeyDown shifts both.
 				case Keys.Multiply:
 					ret = 8;
 					break;
@@ -1088,20 +1096,23 @@ namespace ObdaTra {
 		/// Maps a character back to its button index and reports whether shift is needed to type
 		/// it. Both tables are scanned to the end, so the last match wins and a match in the
 		/// shifted table overrides one in the plain table. Characters in both tables, such as '\b',
-		/// '\t', '\n' and ' ', come back with shift set. 'q' gives 15 with no shift, 'Q' gives 15
-		/// with shift, and an unknown character gives -1.
+		/// '\t', '\n' and ' ', come back with shift set. With Caps Lock off, 'q' gives 15 with no
+		/// shift, 'Q' gives 15 with shift, and an unknown character gives -1.
 		/// </summary>
 		private int GetChar(char ch, ref bool shift) {
 			int ret = -1;
 			shift = false;
 			int i = 0;
-			for (i = 0; i < KeysChars.Length; i++) {
-				if (KeysChars[i] == ch) {
+			// With Caps Lock on, the characters come from the tables that GetChar(int) reads then.
+			char[] plain = cl ? KeysChars_Shift : KeysChars;
+			char[] shifted = cl ? KeysChars_Shift_Shift : KeysChars_Shift2;
+			for (i = 0; i < plain.Length; i++) {
+				if (plain[i] == ch) {
 					ret = i;
 				}//if
 			}//for
-			for (i = 0; i < KeysChars_Shift2.Length; i++) {
-				if (KeysChars_Shift2[i] == ch) {
+			for (i = 0; i < shifted.Length; i++) {
+				if (shifted[i] == ch) {
 					shift = true;
 					ret = i;
 				}//if

@@ -43,6 +43,13 @@ namespace ObdaTra
 			this.ParentChanged += new EventHandler(this.KeyboardButton_ParentChanged);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && bitmap != null)
+				bitmap.Dispose();
+			base.Dispose(disposing);
+		}
+
 		/// <summary>
 		/// The first press creates the popup and subscribes to its keys once; later presses only
 		/// hide or reshow it. With no TextBox set, a message is shown and nothing opens.
@@ -110,10 +117,14 @@ namespace ObdaTra
 
 		/// <summary>
 		/// Moving the parent does not raise this control's LocationChanged, so the parent's event
-		/// is watched as well.
+		/// is watched as well, and the parent that is left no longer.
 		/// </summary>
+		private Control watchedParent = null;
 		private void KeyboardButton_ParentChanged(object sender, EventArgs e) 
 		{
+			if (watchedParent != null)
+				watchedParent.LocationChanged -= new EventHandler(this.KeyboardButton_LocationChanged);
+			watchedParent = this.Parent;
 			if (this.Parent != null) 
 			{
 				this.Parent.LocationChanged += new EventHandler(this.KeyboardButton_LocationChanged);
@@ -240,7 +251,7 @@ namespace ObdaTra
 		{
 			get
 			{
-				return appKeyboard.Keyboard;
+				return appKeyboard != null ? appKeyboard.Keyboard : null;
 			}
 		}
 

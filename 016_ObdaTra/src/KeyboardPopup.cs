@@ -90,8 +90,8 @@ namespace ObdaTra
 			} 
 			else 
 			{
-				Screen ns = Screen.FromPoint(new Point(associateControlRect.X + associateControlRect.Width, 0));
-				if (ns == cs) 
+				Screen ns = Screen.FromPoint(new Point(associateControlRect.X + associateControlRect.Width, associateControlRect.Bottom));
+				if (ns.Equals(cs)) 
 				{
 					location.X = associateControlRect.Right - w;
 				} 

@@ -103,8 +103,12 @@ namespace ObdaTra
 			}
 		}
 
+		private Control watchedParent = null;
 		private void KeyboardTextBox_ParentChanged(object sender, EventArgs e) 
 		{
+			if (watchedParent != null)
+				watchedParent.LocationChanged -= new EventHandler(this.KeyboardTextBox_LocationChanged);
+			watchedParent = this.Parent;
 			if (this.Parent != null) 
 			{
 				this.Parent.LocationChanged += new EventHandler(this.KeyboardTextBox_LocationChanged);
@@ -187,7 +191,7 @@ namespace ObdaTra
 		{
 			get
 			{
-				return appKeyboard.Keyboard;
+				return appKeyboard != null ? appKeyboard.Keyboard : null;
 			}
 		}
 

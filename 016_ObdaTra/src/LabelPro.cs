@@ -163,6 +163,7 @@ namespace ObdaTra
 			{
 				Pen pen8 = new Pen( this.ForeColor, 1f );
 				g.DrawLine( pen8, x1, y1, x2, y2 );
+				pen8.Dispose();
 			}
 			else
 			{
@@ -201,6 +202,8 @@ namespace ObdaTra
 					g.DrawLine( pen, x1, y1, x1 + 1, y1 );
 					g.DrawLine( pen1, x2, y2, x2 + 1, y2 );
 				}
+				pen.Dispose();
+				pen1.Dispose();
 			}
 		}
 

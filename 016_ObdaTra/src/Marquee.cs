@@ -308,6 +308,8 @@ namespace ObdaTra{
 			set{ 
 				if(this.freezeUnderMouse!=value){
 					this.freezeUnderMouse=value; 
+					// Turning the option off also ends a freeze that the mouse started.
+					if(!value){ this.frozen=false; }
 				}
 			}
 		}

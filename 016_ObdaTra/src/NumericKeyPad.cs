@@ -132,7 +132,8 @@ namespace ObdaTra
             // Focus is taken first so that the focus rectangle and the Focused check in the timer
             // apply to this press.
             Focus();
-            if (e.Button == MouseButtons.Left)
+            // A press on a gap or the border hits no button and is ignored.
+            if (e.Button == MouseButtons.Left && Index(e.X, e.Y) != -1)
             {
                 mouseDown = true;
                 // Capture keeps MouseMove and MouseUp coming to this control even when the pointer
@@ -255,6 +256,7 @@ namespace ObdaTra
                 pe.Graphics.FillRectangle(bg, rect);
                 DrawButtonText(pe.Graphics, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, index);
             }
+            bg.Dispose();
         }
 
         private void DrawButtonText(Graphics g, int x, int y, int index)
@@ -268,6 +270,7 @@ namespace ObdaTra
 
             g.DrawString(buttonString, Font, br, (int)(x - size.Width / 2),
                 (int)(y - (size.Height / 2)), StringFormat.GenericTypographic);
+            br.Dispose();
         }
 
         private string IconString(int i)

@@ -90,11 +90,13 @@ namespace ObdaTra
 			}
 		}
 
+		private Control watchedParent = null;
 		private void NumericKeyPadButton_ParentChanged(object sender, EventArgs e)
 		{
-			// A handler is added on every parent change and never removed from the previous
-			// parent, so a control moved between parents keeps repositioning on each old parent's
-			// moves too.
+			// The handler moves from the previous parent to the new one on every parent change.
+			if( watchedParent != null )
+				watchedParent.LocationChanged -= new EventHandler(NumericKeyPadButton_LocationChanged);
+			watchedParent = this.Parent;
 			if( this.Parent != null )
 				this.Parent.LocationChanged += new EventHandler(NumericKeyPadButton_LocationChanged);
 		}
@@ -209,9 +211,8 @@ namespace ObdaTra
 		/// </summary>
 		public NumericKeyPad NumericKeyPad
 		{
-			// Throws NullReferenceException until the button has been pressed once, because the
-			// popup is created lazily.
-			get{ return mFormNumericKeypad.NumericKeyPad; }
+			// Null until the button has been pressed once, because the popup is created lazily.
+			get{ return mFormNumericKeypad != null ? mFormNumericKeypad.NumericKeyPad : null; }
 		}
 
 		/// <summary>
@@ -402,7 +403,7 @@ namespace ObdaTra
 				else
 					pt.X = rcParent.X;
 			}
-			else if( Screen.FromPoint( new Point( rcParent.X + rcParent.Width, 0 )).Equals( sn ) )
+			else if( Screen.FromPoint( new Point( rcParent.X + rcParent.Width, rcParent.Bottom )).Equals( sn ) )
 			{
 				pt.X = rcParent.Right - mywidth;
 			}

@@ -113,9 +113,13 @@ namespace ObdaTra
 				}
 			}
 		}
+		private Control watchedParent = null;
 		private void NumericKeyPadTextBox_ParentChanged(object sender, EventArgs e)
 		{
-			// Handlers pile up on every parent change, as with the button.
+			// The handler moves from the previous parent to the new one, as with the button.
+			if( watchedParent != null )
+				watchedParent.LocationChanged -= new EventHandler(NumericKeyPadTextBox_LocationChanged);
+			watchedParent = this.Parent;
 			if( this.Parent != null )
 				this.Parent.LocationChanged += new EventHandler(NumericKeyPadTextBox_LocationChanged);
 		}
@@ -188,7 +192,7 @@ namespace ObdaTra
 		public NumericKeyPad NumericKeyPad
 		{
 			// Null until the keypad has been popped up once.
-			get{ return mFormNumericKeypad.NumericKeyPad; }
+			get{ return mFormNumericKeypad != null ? mFormNumericKeypad.NumericKeyPad : null; }
 		}
 
 		/// <summary>

@@ -17,7 +17,7 @@ namespace ObdaTra
         ShapeType ss1 = (ShapeType)e.Value;
         Rectangle r1 = new Rectangle(e.Bounds.Location, e.Bounds.Size);
         r1.Inflate(-3, -3);
-        Pen p1 = new Pen(new SolidBrush(Color.Black), 1);
+        Pen p1 = new Pen(Color.Black, 1);
         if(ss1 == ShapeType.Rectangle)
         {
           e.Graphics.DrawRectangle(p1, r1.X, r1.Y, r1.Width - 1, r1.Height - 1);
@@ -43,6 +43,7 @@ namespace ObdaTra
             }
           }
         }
+        p1.Dispose();
       }
     }
   }

@@ -114,6 +114,7 @@ namespace ObdaTra
             {
                 this.charWidths[i] = g.MeasureString(((char)i).ToString(), this.Font, pt, stringFormat).Width;
             }
+            stringFormat.Dispose();
             charWidthsMeasured = true;
         }
 
@@ -423,7 +424,7 @@ namespace ObdaTra
         /// <summary>
         /// The first foreground color of the control.
         /// </summary>
-        [Category("Appearance"), Browsable(true), Description("The first foreground color of the control."), DefaultValue(typeof(Color), "ControlText")]
+        [Category("Appearance"), Browsable(true), Description("The first foreground color of the control."), DefaultValue(typeof(Color), "White")]
         public Color ForeColor1
         {
             // Forwards to the inherited ForeColor, which is hidden from the designer so that it

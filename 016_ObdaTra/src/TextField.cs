@@ -1750,6 +1750,7 @@ namespace ObdaTra
 					text.Append((char)b);
 					b = stream.ReadByte();
 				}
+				stream.Close();
 				// Loads the string resource
 				if (resourceStrMgr.ReadLine(text.ToString())) {
 					// Menu texts are refreshed only once the menu exists; InitContextMenu applies
@@ -3363,9 +3364,8 @@ namespace ObdaTra
 
 		protected int GetColumnCount(string str)
 		{
-			Graphics g = CreateGraphics();
-
-			return GetColumnCountFromWidth(GetStringWidth(g, str));
+			using(Graphics g = CreateGraphics())
+				return GetColumnCountFromWidth(GetStringWidth(g, str));
 		}
 
 		/// <summary>
@@ -3403,6 +3403,7 @@ namespace ObdaTra
 			{
 				// Past the full text width, the slot after the last char is returned.
 				C = refCharBuf.Length + 1;
+				g.Dispose();
 				return;
 			}
 
@@ -3427,6 +3428,7 @@ namespace ObdaTra
 					else
 						C = midC + 1;
 
+					g.Dispose();
 					return;
 				}
 				else if(refX < lastWidth)
@@ -3434,6 +3436,7 @@ namespace ObdaTra
 				else
 					lowC = midC + 1;
 			}
+			g.Dispose();
 		}
 
 		protected int GetCharFromColumnForString(int col, string str)

@@ -81,10 +81,10 @@ namespace ObdaTra
         {
             TextLocationRange norm = this.Normalize();
             TextLocationRange lcrNorm = lcr.Normalize();
-            // True only when one range starts strictly before the other and ends strictly past the
+            // True when one range starts at or before the other and ends strictly past the
             // other's start; ranges meeting at a single location, such as (1,0)-(1,5) and
             // (1,5)-(1,9), give false.
-            return ((norm.End > lcrNorm.Start && norm.Start < lcrNorm.Start) || (lcrNorm.End > norm.Start && lcrNorm.Start < norm.Start));
+            return ((norm.End > lcrNorm.Start && norm.Start <= lcrNorm.Start) || (lcrNorm.End > norm.Start && lcrNorm.Start < norm.Start));
         }
 
         /// <summary>
@@ -110,11 +110,11 @@ namespace ObdaTra
         }
 
         /// <summary>
-        /// Returns string representing this as the hash code
+        /// Returns string representing the normalised range as the hash code
         /// </summary>
         public override int GetHashCode()
         {
-            return ToString().GetHashCode();
+            return Normalize().ToString().GetHashCode();
         }
 
         /// <summary>
