@@ -539,7 +539,7 @@ namespace ProgramEditExpress
 						popup.MenuItems[i].Enabled = programEdit1.HasContent;
 						break;
 					case "Paste":
-						popup.MenuItems[i].Enabled = programEdit1.HasContent;
+						popup.MenuItems[i].Enabled = programEdit1.CanPaste;
 						break;
 					case "Delete":
 						popup.MenuItems[i].Enabled = programEdit1.HasContent;

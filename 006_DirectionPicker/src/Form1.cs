@@ -218,6 +218,10 @@ namespace DirectionPicker
 			{
 				this.components.Dispose();
 			}
+			if (disposing && this.smiley != null)
+			{
+				this.smiley.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 

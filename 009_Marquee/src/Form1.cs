@@ -201,8 +201,14 @@ namespace Marquee
             }
 
             this.marquee7.ForeColor = this.marquee7Color[this.marquee7State];
-            // Only the style changes; the family and size carry over from the current font.
+            // Only the style changes; the family and size carry over from the current font, which
+            // is then released unless it is the form's.
+            Font old = this.marquee7.Font;
             this.marquee7.Font = new Font(this.marquee7.Font.FontFamily, this.marquee7.Font.Size, this.marquee7FontStyle[this.marquee7State]);
+            if (old != this.marquee7.Parent.Font)
+            {
+                old.Dispose();
+            }
         }
 
         private void marquee8_TextRefresh(object sender, EventArgs e)
@@ -214,6 +220,7 @@ namespace Marquee
                 this.marquee8State = 0;
             }
             this.marquee8.Text = this.marquee8Text[this.marquee8State];
+            Image old = this.marquee8.BackgroundImage;
             // With three texts, states 0 and 2 both show Ground.bmp, so Ground appears twice
             // running when 2 wraps to 0.
             if ((this.marquee8State % 2) == 0)
@@ -225,6 +232,11 @@ namespace Marquee
             else
             {
                 this.marquee8.BackgroundImage = new Bitmap(base.GetType(), "Sky.bmp");
+            }
+            // The image replaced is released.
+            if (old != null)
+            {
+                old.Dispose();
             }
         }
     }

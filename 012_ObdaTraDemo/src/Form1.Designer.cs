@@ -332,8 +332,10 @@ namespace ObdaTraDemo
 
 		private void HelpAbout_Click(Object sender, System.EventArgs e)
 		{
-			AboutDialog dlg = new AboutDialog();
-			dlg.ShowDialog();
+			using (AboutDialog dlg = new AboutDialog())
+			{
+				dlg.ShowDialog();
+			}
 		}
 
 		private void programEdit1_HasContentChanged(object sender, System.EventArgs e)
@@ -519,7 +521,13 @@ namespace ObdaTraDemo
 				this.marquee7State = 0;
 			}
 			this.marquee7.ForeColor = this.marquee7Color[this.marquee7State];
+			System.Drawing.Font old = this.marquee7.Font;
 			this.marquee7.Font = new System.Drawing.Font(this.marquee7.Font.FontFamily, this.marquee7.Font.Size, this.marquee7FontStyle[this.marquee7State]);
+			// The font replaced is released unless it is its parent's.
+			if (old != this.marquee7.Parent.Font)
+			{
+				old.Dispose();
+			}
 		}
 
 		private void marquee8_TextRefresh(object sender, System.EventArgs e)
@@ -530,6 +538,7 @@ namespace ObdaTraDemo
 				this.marquee8State = 0;
 			}
 			this.marquee8.Text = this.marquee8Text[this.marquee8State];
+			System.Drawing.Image old = this.marquee8.BackgroundImage;
 			if (this.marquee8State % 2 == 0)
 			{
 				this.marquee8.BackgroundImage = new System.Drawing.Bitmap(this.GetType(), "Ground.bmp");
@@ -537,6 +546,11 @@ namespace ObdaTraDemo
 			else
 			{
 				this.marquee8.BackgroundImage = new System.Drawing.Bitmap(this.GetType(), "Sky.bmp");
+			}
+			// The image replaced is released.
+			if (old != null)
+			{
+				old.Dispose();
 			}
 		}
 

@@ -245,7 +245,7 @@ namespace ProgramEditPad
 						topMenu.MenuItems[i].Enabled = programEdit1.HasContent;
 						break;
 					case "Paste":
-						topMenu.MenuItems[i].Enabled = programEdit1.HasContent;
+						topMenu.MenuItems[i].Enabled = programEdit1.CanPaste;
 						break;
 					case "Delete":
 						topMenu.MenuItems[i].Enabled = programEdit1.HasContent;
@@ -535,7 +535,13 @@ namespace ProgramEditPad
 			fileDlg.FilterIndex = 1;
 
 			if (fileDlg.ShowDialog() == DialogResult.OK)
+			{
+				// The image replaced is released, with the lock on its file.
+				Image old = programEdit1.BackgroundImage;
 				programEdit1.BackgroundImage = new Bitmap(fileDlg.FileName);
+				if (old != null)
+					old.Dispose();
+			}
 		}
 	}
 }
