@@ -405,7 +405,7 @@ namespace ProgramEditExpress
 
 			FileInfo fileInfo = new FileInfo(fileName);
 			// Bit test for the ReadOnly flag among the file's other attributes.
-			if (fileInfo.Exists && (((int)fileInfo.Attributes & (int)FileAttributes.ReadOnly) == (int)FileAttributes.ReadOnly))
+			if (fileInfo.Exists && ((fileInfo.Attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly))
 			{
 				return;
 			}
