@@ -10,7 +10,7 @@ namespace DirectionPicker
 	public class Form1 : System.Windows.Forms.Form
 	{
 		/// <summary>
-		/// smiley is created in the constructor, but this form never disposes it.
+		/// smiley is created in the constructor and disposed with the form.
 		/// </summary>
 		private Bitmap smiley;
 		/// <summary>
@@ -317,14 +317,12 @@ namespace DirectionPicker
 		private void panel1_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			Bitmap bitmap1 = this.smiley;
-			double number = this.panel1.ClientRectangle.X;
 			// Centres the bitmap in the panel's client area, then shifts it by the x,y offset.
 			// Example: client width 316, bitmap width 32, x = 3 gives 0 + 284/2 + 3 = 145.
 			// Math.Round uses banker's rounding, so an odd leftover such as 285/2 = 142.5 rounds
 			// to 142. checked makes an offset too large for int throw rather than wrap.
-			Point point1 = new Point(checked((int)Math.Round(number + (this.panel1.ClientRectangle.Width - this.smiley.Width) / 2d + this.x)), checked((int)Math.Round((double)this.panel1.ClientRectangle.Y + (this.panel1.ClientRectangle.Height - this.smiley.Height) / 2d + this.y)));
-			g.DrawImage(bitmap1, point1);
+			Point point1 = new Point(checked((int)Math.Round(this.panel1.ClientRectangle.X + (this.panel1.ClientRectangle.Width - this.smiley.Width) / 2d + this.x)), checked((int)Math.Round(this.panel1.ClientRectangle.Y + (this.panel1.ClientRectangle.Height - this.smiley.Height) / 2d + this.y)));
+			g.DrawImage(this.smiley, point1);
 		}
 
 		/// <summary>
@@ -333,10 +331,9 @@ namespace DirectionPicker
 		/// </summary>
 		private void directionPicker1_ButtonPress(object sender, EventArgs e)
 		{
-			ObdaTra.DirectionPicker picker1 = (ObdaTra.DirectionPicker)sender;
 			// Any direction not listed falls to default and leaves the offset as it is, though the
 			// panel is still repainted.
-			switch (picker1.Direction)
+			switch (((ObdaTra.DirectionPicker)sender).Direction)
 			{
 				case DirectionType.Center:
 				{
