@@ -53,9 +53,9 @@ namespace Marquee
             #region marquee1
 
             this.marquee1.BorderStyle = BorderStyleEx.FixedSingle;
-            this.marquee1.Location = new Point(0x10, 0x10);
+            this.marquee1.Location = new Point(16, 16);
             this.marquee1.Name = "marquee1";
-            this.marquee1.Size = new Size(0x100, 0x14);
+            this.marquee1.Size = new Size(256, 20);
             this.marquee1.TabIndex = 0;
             this.marquee1.Text = "Hello World !\r\nThis is Marquee - A Component in ObdaTra.";
 
@@ -63,14 +63,14 @@ namespace Marquee
 
             #region marquee2
             
-            this.marquee2.BackColor = Color.FromArgb(0xff, 0x80, 0x80);
-            this.marquee2.BackColor1 = Color.FromArgb(0xff, 0x80, 0x80);
-            this.marquee2.BackColor2 = Color.FromArgb(0x80, 0x80, 0xff);
+            this.marquee2.BackColor = Color.FromArgb(255, 128, 128);
+            this.marquee2.BackColor1 = Color.FromArgb(255, 128, 128);
+            this.marquee2.BackColor2 = Color.FromArgb(128, 128, 255);
             this.marquee2.BorderStyle = BorderStyleEx.FixedSingle;
             this.marquee2.BackColorStyle = ColorStyle.Horizontal;
-            this.marquee2.Location = new Point(0x130, 0x10);
+            this.marquee2.Location = new Point(304, 16);
             this.marquee2.Name = "marquee2";
-            this.marquee2.Size = new Size(0x100, 0x14);
+            this.marquee2.Size = new Size(256, 20);
             this.marquee2.TabIndex = 1;
             this.marquee2.Text = "Gradient background coloring is available in Marquee.\r\n";
             
@@ -82,9 +82,9 @@ namespace Marquee
             this.marquee3.BackColor1 = Color.Yellow;
             this.marquee3.BackColor2 = Color.Lime;
             this.marquee3.BackColorStyle = ColorStyle.Vertical;
-            this.marquee3.Location = new Point(0x10, 0x38);
+            this.marquee3.Location = new Point(16, 56);
             this.marquee3.Name = "marquee3";
-            this.marquee3.Size = new Size(0x100, 0x30);
+            this.marquee3.Size = new Size(256, 48);
             this.marquee3.TabIndex = 2;
             this.marquee3.Text = "Hello World !\r\nThis is Marquee - A Component in ObdaTra.\r\nThe text moving direction can be easily set.";
             this.marquee3.AnimationEffect = AnimationEffect.MoveUp;
@@ -95,11 +95,11 @@ namespace Marquee
             
             this.marquee4.BackColor = Color.Yellow;
             this.marquee4.BackColor1 = Color.Yellow;
-            this.marquee4.BackColor2 = Color.FromArgb(0x80, 0x80, 0xff);
+            this.marquee4.BackColor2 = Color.FromArgb(128, 128, 255);
             this.marquee4.BackColorStyle = ColorStyle.Vertical;
-            this.marquee4.Location = new Point(0x130, 0x38);
+            this.marquee4.Location = new Point(304, 56);
             this.marquee4.Name = "marquee4";
-            this.marquee4.Size = new Size(0x100, 0x30);
+            this.marquee4.Size = new Size(256, 48);
             this.marquee4.TabIndex = 3;
             this.marquee4.Text = "Hello World !\r\nThis is Marquee - A Component in ObdaTra.\r\nThe text moving direction can be easily set.";
             this.marquee4.AnimationEffect = AnimationEffect.MoveDown;
@@ -108,13 +108,13 @@ namespace Marquee
 
             #region marquee5
 
-            this.marquee5.BackColor = Color.FromArgb(0x80, 0x80, 0xff);
-            this.marquee5.BackColor1 = Color.FromArgb(0x80, 0x80, 0xff);
-            this.marquee5.BackColor2 = Color.FromArgb(0xff, 0x80, 0x80);
+            this.marquee5.BackColor = Color.FromArgb(128, 128, 255);
+            this.marquee5.BackColor1 = Color.FromArgb(128, 128, 255);
+            this.marquee5.BackColor2 = Color.FromArgb(255, 128, 128);
             this.marquee5.BackColorStyle = ColorStyle.Horizontal;
-            this.marquee5.Location = new Point(0x10, 120);
+            this.marquee5.Location = new Point(16, 120);
             this.marquee5.Name = "marquee5";
-            this.marquee5.Size = new Size(0x100, 20);
+            this.marquee5.Size = new Size(256, 20);
             this.marquee5.TabIndex = 4;
             this.marquee5.Text = "Hello World !\r\nThis is Marquee - A Component in ObdaTra.\r\nThe text moving direction can be easily set.";
             this.marquee5.AnimationEffect = AnimationEffect.MoveLeft;
@@ -128,9 +128,9 @@ namespace Marquee
             this.marquee6.BackColor2 = Color.Lime;
             this.marquee6.FreezeUnderMouse = true;
             this.marquee6.BackColorStyle = ColorStyle.Horizontal;
-            this.marquee6.Location = new Point(0x130, 120);
+            this.marquee6.Location = new Point(304, 120);
             this.marquee6.Name = "marquee6";
-            this.marquee6.Size = new Size(0x100, 20);
+            this.marquee6.Size = new Size(256, 20);
             this.marquee6.TabIndex = 5;
             this.marquee6.Text = "The text movement can be automatically freezed when the mouse hovers over.";
 
@@ -144,9 +144,9 @@ namespace Marquee
             this.marquee7.BackgroundImage = (Image) manager.GetObject("marquee7.BackgroundImage");
             this.marquee7.ForeColor = Color.Red;
             this.marquee7.BackColorStyle = ColorStyle.Horizontal;
-            this.marquee7.Location = new Point(0x10, 160);
+            this.marquee7.Location = new Point(16, 160);
             this.marquee7.Name = "marquee7";
-            this.marquee7.Size = new Size(0x100, 0x98);
+            this.marquee7.Size = new Size(256, 152);
             this.marquee7.TabIndex = 6;
             this.marquee7.Text = "Since the text font and color can be \r\neasily set, you can make the Marquee control \r\nmore attractive and interesting.";
             this.marquee7.AnimationEffect = AnimationEffect.MoveUp;
@@ -161,9 +161,9 @@ namespace Marquee
             this.marquee8.BackColor2 = Color.Lime;
             this.marquee8.BackgroundImage = (Image) manager.GetObject("marquee8.BackgroundImage");
             this.marquee8.BackColorStyle = ColorStyle.Horizontal;
-            this.marquee8.Location = new Point(0x130, 160);
+            this.marquee8.Location = new Point(304, 160);
             this.marquee8.Name = "marquee8";
-            this.marquee8.Size = new Size(0x100, 0x98);
+            this.marquee8.Size = new Size(256, 152);
             this.marquee8.TabIndex = 7;
             this.marquee8.Text = "You can change the attributes of Marquee,\r\nincluding the text and the background image,\r\nby handling the TextRefresh event.";
             this.marquee8.AnimationEffect = AnimationEffect.MoveUp;
@@ -172,7 +172,7 @@ namespace Marquee
             #endregion
 
             this.AutoScaleBaseSize = new Size(5, 13);
-            this.ClientSize = new Size(0x23c, 0x146);
+            this.ClientSize = new Size(572, 326);
             base.Controls.AddRange(new Control[] { this.marquee8, this.marquee7, this.marquee6, this.marquee5, this.marquee4, this.marquee3, this.marquee2, this.marquee1 });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = (Icon) manager.GetObject("$this.Icon");
@@ -194,7 +194,8 @@ namespace Marquee
             // the starting red colour set in InitializeComponent.
             this.marquee7State++;
             // The same index picks the colour and the font style, so marquee7FontStyle must have
-            // at least as many entries as marquee7Color (both hold eight now), or line 204 throws.
+            // at least as many entries as marquee7Color (both hold eight now), or the font line below
+            // throws.
             if (this.marquee7State >= this.marquee7Color.Length)
             {
                 this.marquee7State = 0;
