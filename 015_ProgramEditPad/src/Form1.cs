@@ -204,9 +204,9 @@ namespace ProgramEditPad
 			{
 				// Removes the "&" mnemonic markers, so "&Save" matches "Save". A caption not
 				// listed below falls to the default case and keeps whatever Enabled state it had.
-				string prop = topMenu.MenuItems[i].Text.Replace("&", string.Empty);
+				string name = topMenu.MenuItems[i].Text.Replace("&", string.Empty);
 
-				switch(prop)
+				switch(name)
 				{
 					case "New":
 						topMenu.MenuItems[i].Enabled = true;
