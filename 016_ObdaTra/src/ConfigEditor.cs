@@ -220,37 +220,37 @@ namespace ObdaTra
       string res = ((System.Windows.Forms.MenuItem) sender).Text;
       switch(res) {
       case "C#":
-        textBox1.Text = ProgramEdit.aor("CSHARP.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("CSHARP.INI");
         break;
       case "VB.NET":
-        textBox1.Text = ProgramEdit.aor("VB.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("VB.INI");
         break;
       case "VC++":
-        textBox1.Text = ProgramEdit.aor("MFC.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("MFC.INI");
         break;
       case "C/C++":
-        textBox1.Text = ProgramEdit.aor("CPP.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("CPP.INI");
         break;
       case "PL/SQL":
-        textBox1.Text = ProgramEdit.aor("PLSQL.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("PLSQL.INI");
         break;
       case "VBScript":
-        textBox1.Text = ProgramEdit.aor("VBSCRIPT.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("VBSCRIPT.INI");
         break;
       case "JScript":
-        textBox1.Text = ProgramEdit.aor("JSCRIPT.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("JSCRIPT.INI");
         break;
       case "IDL":
-        textBox1.Text = ProgramEdit.aor("IDL.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("IDL.INI");
         break;
       case "Java":
-        textBox1.Text = ProgramEdit.aor("JAVA.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("JAVA.INI");
         break;
       case "HTML":
-        textBox1.Text = ProgramEdit.aor("HTML.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("HTML.INI");
         break;
       case "XML":
-        textBox1.Text = ProgramEdit.aor("XML.INI");
+        textBox1.Text = ProgramEdit.GetBuiltInConfig("XML.INI");
         break;   
       }
     }

@@ -20,7 +20,7 @@ namespace ObdaTra
 		/// <summary>
 		/// The text of a built-in config ("CSHARP.INI", any case), or null.
 		/// </summary>
-		public static string aor( string name )
+		public static string GetBuiltInConfig( string name )
 		{
 			Assembly assembly = typeof( ProgramEdit ).Assembly;
 			foreach( string resource in assembly.GetManifestResourceNames() )
@@ -49,7 +49,7 @@ namespace ObdaTra
 				if( value != null && value.IndexOf( '\n' ) >= 0 )
 					text = value;
 				else if( value != null && value.StartsWith( "*" ) )
-					text = aor( value.Substring( 1 ) );
+					text = GetBuiltInConfig( value.Substring( 1 ) );
 				else if( value != null && File.Exists( value ) )
 					text = File.ReadAllText( value );
 				syntax = text == null ? null : SyntaxDefinition.Parse( text );
