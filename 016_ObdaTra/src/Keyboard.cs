@@ -40,8 +40,8 @@ namespace ObdaTra {
 		/// </summary>
 		private int ButtonLast = 53; 
 		//
-		private bool cl = false;
-		private bool sh = false;
+		private bool capsLock = false;
+		private bool shift = false;
 		//
 		// ColorStyle
 		//
@@ -74,13 +74,13 @@ namespace ObdaTra {
 		private static char[] KeysChars = {'`', '1', '2', '3', '4', '5', '6', '7', '8', '9', '0', '-', '=', '\b', '\t',
 		'q', 'w', 'e', 'r', 't', 'y', 'u', 'i', 'o', 'p', '[', ']', '\\', '\x0', 'a', 's', 'd', 'f', 'g', 'h', 'j', 'k', 'l', ';', '\'', '\n', '\x0', 'z', 'x', 'c', 'v', 'b', 'n', 'm', ',', '.', '/', '\x0', ' '};
 		//
-		private static char[] KeysChars_Shift = {'`', '1', '2', '3', '4', '5', '6', '7', '8', '9', '0', '-', '=', '\b', '\t',
+		private static char[] KeysChars_UpCase = {'`', '1', '2', '3', '4', '5', '6', '7', '8', '9', '0', '-', '=', '\b', '\t',
 		'Q', 'W', 'E', 'R', 'T', 'Y', 'U', 'I', 'O', 'P', '[', ']', '\\', '\x0', 'A', 'S', 'D', 'F', 'G', 'H', 'J', 'K', 'L', ';', '\'', '\n', '\x0', 'Z', 'X', 'C', 'V', 'B', 'N', 'M', ',', '.', '/', '\x0', ' '};
 		//
-		private static char[] KeysChars_Shift2 = {'~', '!', '@', '#', '$', '%', '^', '&', '*', '(', ')', '_', '+', '\b', '\t',
+		private static char[] KeysChars_Shift = {'~', '!', '@', '#', '$', '%', '^', '&', '*', '(', ')', '_', '+', '\b', '\t',
 		'Q', 'W', 'E', 'R', 'T', 'Y', 'U', 'I', 'O', 'P', '{', '}', '|', '\x0', 'A', 'S', 'D', 'F', 'G', 'H', 'J', 'K', 'L', ':', '\"', '\n', '\x0', 'Z', 'X', 'C', 'V', 'B', 'N', 'M', '<', '>', '?', '\x0', ' '};
 		//
-		private static char[] KeysChars_Shift_Shift = {'~', '!', '@', '#', '$', '%', '^', '&', '*', '(', ')', '_', '+', '\b', '\t',
+		private static char[] KeysChars_UpCaseShift = {'~', '!', '@', '#', '$', '%', '^', '&', '*', '(', ')', '_', '+', '\b', '\t',
 		'q', 'w', 'e', 'r', 't', 'y', 'u', 'i', 'o', 'p', '{', '}', '|', '\x0', 'a', 's', 'd', 'f', 'g', 'h', 'j', 'k', 'l', ':', '\"', '\n', '\x0', 'z', 'x', 'c', 'v', 'b', 'n', 'm', '<', '>', '?', '\x0', ' '};
 		#endregion
 
@@ -190,21 +190,21 @@ namespace ObdaTra {
 				// Sets both the highlighted button and the shift state needed to reproduce the
 				// character. An unknown character yields -1, which clears the selection.
 				Button = (GetChar(value, ref sft));
-				sh = sft;
+				shift = sft;
 			}
 		}
 
 		[Browsable(false)]
 		public bool Shift {
 			get {
-				return sh;
+				return shift;
 			}
 		}
 
 		[Browsable(false)]
 		public bool CapsLock {
 			get {
-				return cl;
+				return capsLock;
 			}
 		}
 
@@ -658,19 +658,19 @@ namespace ObdaTra {
 				// Button 28 is Caps; 41 and 52 are the two Shift keys. These only change state and
 				// never send a character.
 				if (tmpButton == 28) {
-					cl = !cl;
-					sh = false;
+					capsLock = !capsLock;
+					shift = false;
 					useFocus = false;
 				}//if
 				else if (tmpButton == 41 || tmpButton == 52) {
-					sh = true;
+					shift = true;
 					useFocus = false;
 				}//else if
 				else {
 					// Ordinary keys mark the press as keyboard-driven. DrawButton shows the key as
 					// pushed and tmr_Elapsed can release it. The keypad's * and + are shifted keys.
 					if (e.KeyCode == Keys.Multiply || e.KeyCode == Keys.Add)
-						sh = true;
+						shift = true;
 					useFocus = true;
 					OnButtonDown(EventArgs.Empty);
 				}//else
@@ -686,16 +686,16 @@ namespace ObdaTra {
 				// Physical shift is held, not latched, so releasing either Caps or Shift clears
 				// it.
 				if (tmpButton == 28) {
-					sh = false;
+					shift = false;
 					Invalidate();
 				}//if
 				else if (tmpButton == 41 || tmpButton == 52) {
-					sh = false;
+					shift = false;
 					Invalidate();
 				}//else if
 				else {
 					if (e.KeyCode == Keys.Multiply || e.KeyCode == Keys.Add)
-						sh = false;
+						shift = false;
 					Invalidate();
 					OnButtonUp(EventArgs.Empty);
 				}//else
@@ -719,12 +719,12 @@ namespace ObdaTra {
 				Button = tmpButton;
 				if (tmpButton != -1) {
 					if (tmpButton == 28) {
-						sh = false;
-						cl = !cl;
+						shift = false;
+						capsLock = !capsLock;
 					}//if
 					else if (tmpButton == 41 || tmpButton == 52) {
 						// With the mouse, Shift latches: each click toggles it.
-						sh = !sh;
+						shift = !shift;
 					}//else if
 					else {
 						// A latched shift stays on while the key repeats and is cleared when the
@@ -741,7 +741,7 @@ namespace ObdaTra {
 			if (useMouse) {
 				useMouse = false;
 				if (button != 28 && button != 41 && button != 52) {
-					sh = false;
+					shift = false;
 				}//if
 				// The release point may be outside every key; -1 is accepted by Button and clears
 				// the highlight.
@@ -794,7 +794,7 @@ namespace ObdaTra {
 					pe.Graphics.FillRectangle(br1, br);
 					DrawText(pe.Graphics, br.X + br.Width / 2 + 1, br.Y + br.Height / 2 + 1, but);
 				}//if
-				else if (but == 28 && cl || ((but == 41 || but == 52) && sh)) {
+				else if (but == 28 && capsLock || ((but == 41 || but == 52) && shift)) {
 					if (buttonFlat) {
 						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Pushed | ButtonState.Flat);
 					}//if
@@ -824,7 +824,7 @@ namespace ObdaTra {
 				}//if
 			}//if
 			else {
-				if (but == 28 && cl || ((but == 41 || but == 52) && sh)) {
+				if (but == 28 && capsLock || ((but == 41 || but == 52) && shift)) {
 					if (buttonFlat) {
 						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Pushed | ButtonState.Flat);
 					} else {
@@ -868,13 +868,13 @@ namespace ObdaTra {
 		private string GetButtonsText(int but) {
 			string s = string.Empty;
 			if (but >= ButtonFirst && but <= ButtonLast) {
-				if (cl && sh) {
+				if (capsLock && shift) {
 					s = KeysNames_UpCaseShift[but];
 				}//if
-				else if (cl) {
+				else if (capsLock) {
 					s = KeysNames_UpCase[but];
 				}//else if
-				else if (sh) {
+				else if (shift) {
 					s = KeysNames_Shift[but];
 				}//else if
 				else {
@@ -1104,8 +1104,8 @@ namespace ObdaTra {
 			shift = false;
 			int i = 0;
 			// With Caps Lock on, the characters come from the tables that GetChar(int) reads then.
-			char[] plain = cl ? KeysChars_Shift : KeysChars;
-			char[] shifted = cl ? KeysChars_Shift_Shift : KeysChars_Shift2;
+			char[] plain = capsLock ? KeysChars_UpCase : KeysChars;
+			char[] shifted = capsLock ? KeysChars_UpCaseShift : KeysChars_Shift;
 			for (i = 0; i < plain.Length; i++) {
 				if (plain[i] == ch) {
 					ret = i;
@@ -1130,14 +1130,14 @@ namespace ObdaTra {
 			if (but >= ButtonFirst && but <= ButtonLast) {
 				// This order must match GetButtonsText so the label drawn on a key is the
 				// character it types.
-				if (cl && sh) {
-					c = KeysChars_Shift_Shift[but];
+				if (capsLock && shift) {
+					c = KeysChars_UpCaseShift[but];
 				}//if
-				else if (cl) {
+				else if (capsLock) {
+					c = KeysChars_UpCase[but];
+				}//if
+				else if (shift) {
 					c = KeysChars_Shift[but];
-				}//if
-				else if (sh) {
-					c = KeysChars_Shift2[but];
 				}//if
 				else {
 					c = KeysChars[but];
