@@ -37,9 +37,9 @@ namespace ObdaTra
 			this.MouseDown += new MouseEventHandler(this.ButtonClicked);
 			this.LocationChanged += new EventHandler(this.KeyboardButton_LocationChanged);
 			this.GotFocus += new EventHandler(this.KeyboardButton_GotFocus);
-			// The button's own focus loss goes to LostFocus2; KeyboardButton_LostFocus is attached
-			// to the target text box in the TextBox setter instead.
-			this.LostFocus += new EventHandler(this.KeyboardButton_LostFocus2);
+			// txtTarget_LostFocus is attached to the target text box in the TextBox setter
+			// instead.
+			this.LostFocus += new EventHandler(this.KeyboardButton_LostFocus);
 			this.ParentChanged += new EventHandler(this.KeyboardButton_ParentChanged);
 		}
 
@@ -63,8 +63,8 @@ namespace ObdaTra
 					if (!txtTarget.Focused)
 					{
 						// fromButton stays true only while focus moves to the target, so
-						// LostFocus2 ignores that move and does not hide the keyboard. It must be
-						// set before Focus and cleared after.
+						// KeyboardButton_LostFocus ignores that move and does not hide the
+						// keyboard. It must be set before Focus and cleared after.
 						fromButton = true;
 						txtTarget.Focus();
 						fromButton = false;
@@ -157,7 +157,7 @@ namespace ObdaTra
 		/// itself holds focus, or the focus went with a click on the button or the keyboard
 		/// (showing the keyboard's window takes the focus).
 		/// </summary>
-		private void KeyboardButton_LostFocus(object sender, EventArgs e) 
+		private void txtTarget_LostFocus(object sender, EventArgs e) 
 		{
 			if (Focused || DrawingHelpers.IsMouseOverControl(this) || (appKeyboard != null && DrawingHelpers.IsMouseOverControl(appKeyboard))) { return; }
 			if ((appKeyboard != null) && appKeyboard.Visible)
@@ -170,7 +170,7 @@ namespace ObdaTra
 		/// Focus leaving the button hides the keyboard only when it did not go to the target text
 		/// box.
 		/// </summary>
-		private void KeyboardButton_LostFocus2(object sender, System.EventArgs e)
+		private void KeyboardButton_LostFocus(object sender, System.EventArgs e)
 		{
 			if (fromButton)
 			{
@@ -231,14 +231,14 @@ namespace ObdaTra
 				{
 					if (txtTarget != null) 
 					{
-						txtTarget.LostFocus -= new System.EventHandler(this.KeyboardButton_LostFocus);
+						txtTarget.LostFocus -= new System.EventHandler(this.txtTarget_LostFocus);
 					}
 
 					txtTarget = value;
 
 					if (txtTarget != null) 
 					{
-						txtTarget.LostFocus += new System.EventHandler(this.KeyboardButton_LostFocus);
+						txtTarget.LostFocus += new System.EventHandler(this.txtTarget_LostFocus);
 					}
 				}
 			}

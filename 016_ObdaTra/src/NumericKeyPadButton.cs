@@ -366,7 +366,7 @@ namespace ObdaTra
 		#endregion
 
 		#region Event Handlers
-		private void KpdFormMain_Deactivate(object sender, EventArgs e)
+		private void mParent_LostFocus(object sender, EventArgs e)
 		{
 			// Hidden only in auto-popup mode, and only if the pointer is over neither the owner nor
 			// the keypad, so moving from the owner onto the keypad keeps it open.
@@ -386,20 +386,20 @@ namespace ObdaTra
 			Point pt = new Point( 0, 0 );
 			Rectangle rcParent = mParent.RectangleToScreen( mParent.ClientRectangle );
 			Screen sn = Screen.FromPoint( new Point( rcParent.X, rcParent.Bottom ) );
-			int curscmnx = sn.Bounds.X;
- 			int curscnx = sn.Bounds.X + sn.Bounds.Width;
-			int curscny = sn.Bounds.Y + sn.Bounds.Height;
+			int minX = sn.Bounds.X;
+ 			int maxX = sn.Bounds.X + sn.Bounds.Width;
+			int maxY = sn.Bounds.Y + sn.Bounds.Height;
 
 			int mywidth = this.Width;
 			int myheight = this.Height;
 
 			// Example: screen 0..1920, owner X 1800, popup width 200. 2000 > 1920, so a later
 			// branch is taken.
-			if( rcParent.X + mywidth <= curscnx)
+			if( rcParent.X + mywidth <= maxX)
 			{
 				// An owner partly off the left edge of the screen is clamped to that edge.
-				if( rcParent.X < curscmnx )
-					pt.X = curscmnx;
+				if( rcParent.X < minX )
+					pt.X = minX;
 				else
 					pt.X = rcParent.X;
 			}
@@ -410,10 +410,10 @@ namespace ObdaTra
 			else
 			{
 				// Otherwise the popup is pinned flush against the screen's right edge.
-				pt.X = curscnx - mywidth;
+				pt.X = maxX - mywidth;
 			}
 
-			if( rcParent.Bottom + myheight <= curscny )
+			if( rcParent.Bottom + myheight <= maxY )
 			{
 				pt.Y = rcParent.Bottom;
 			}
@@ -451,7 +451,7 @@ namespace ObdaTra
 			this.Controls.Add( mNumericKeyPad );
 
 			// The owner losing focus is treated like the popup being deactivated.
-			mParent.LostFocus +=new EventHandler(KpdFormMain_Deactivate);
+			mParent.LostFocus +=new EventHandler(mParent_LostFocus);
 		}
 
 		#region Public Properties

@@ -58,7 +58,7 @@ namespace ObdaTra
 			base.OnClick (e);
 			// In click mode each click toggles the keypad.
 			if( !mAutoPopup )
-				NumericKeypadPopup();
+				ToggleNumericKeyPad();
 		}
 		#endregion
 
@@ -66,7 +66,7 @@ namespace ObdaTra
 		private void NumericKeyPadTextBox_MouseEnter(object sender, EventArgs e)
 		{
 			if( mAutoPopup )
-				NumericKeypadPopup();
+				ToggleNumericKeyPad();
 		}
 		private void NumericKeyPadTextBox_MouseLeave(object sender, EventArgs e)
 		{
@@ -80,7 +80,7 @@ namespace ObdaTra
 				}
 			}
 		}
-		private void NumericKeypadPopup()
+		private void ToggleNumericKeyPad()
 		{
 			if( mFormNumericKeypad == null )
 			{
