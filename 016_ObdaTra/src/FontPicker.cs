@@ -322,25 +322,25 @@ namespace ObdaTra
 		/// Fills the size list from _fontSizes, keeping only entries within [MinSize, MaxSize]. A
 		/// bound of zero leaves that side open. For example, min 10 and max 24 gives 10 through 24.
 		/// Min 13 starts at 14, because _fontSizes is ascending and the first entry at or above the
-		/// minimum turns on the flag.
+		/// minimum turns on inRange.
 		/// </summary>
 		private void InitSizes()
 		{
 			this.comboBoxSize.BeginUpdate();
 			this.comboBoxSize.Items.Clear();
-			bool flag = false;
+			bool inRange = false;
 			// A minimum of zero means every size passes the lower bound from the first entry on.
 			if (this.minPointSize == 0)
 			{
-				flag = true;
+				inRange = true;
 			}
 			for (int i = 0; i < FontPicker._fontSizes.Length; i++)
 			{
-				if (!flag && FontPicker._fontSizes[i] >= this.minPointSize)
+				if (!inRange && FontPicker._fontSizes[i] >= this.minPointSize)
 				{
-					flag = true;
+					inRange = true;
 				}
-				if (flag && (this.maxPointSize == 0 || FontPicker._fontSizes[i] <= this.maxPointSize))
+				if (inRange && (this.maxPointSize == 0 || FontPicker._fontSizes[i] <= this.maxPointSize))
 				{
 					this.comboBoxSize.Items.Add(FontPicker._fontSizes[i]);
 				}
@@ -362,19 +362,19 @@ namespace ObdaTra
 			// The delegate has to stay alive until EnumFontFamiliesEx returns. It is held in a
 			// local for the whole call.
 			CallBack lpEnumFontFamExProc = new CallBack(this.Report);
-			IntPtr intPtr = IntPtr.Zero;
+			IntPtr hdc = IntPtr.Zero;
 			// A zero window handle makes GetDC return the screen DC. ReleaseDC is passed the same
 			// zero handle.
 			HandleRef hWnd = new HandleRef(null, IntPtr.Zero);
-			intPtr = FontPicker.GetDC(hWnd);
-			IntPtr intPtr2 = IntPtr.Zero;
+			hdc = FontPicker.GetDC(hWnd);
+			IntPtr logFontPtr = IntPtr.Zero;
 			// The LOGFONT has to sit in unmanaged memory because the import takes an IntPtr. It is
 			// freed right after the enumeration, and no callback can run after that.
-			intPtr2 = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(FontPicker.LogFont)));
-			Marshal.StructureToPtr(logfont, intPtr2, false);
-			FontPicker.EnumFontFamiliesEx(intPtr, intPtr2, lpEnumFontFamExProc, 0, 0);
-			Marshal.FreeCoTaskMem(intPtr2);
-			FontPicker.ReleaseDC(hWnd, new HandleRef(null, intPtr));
+			logFontPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(FontPicker.LogFont)));
+			Marshal.StructureToPtr(logfont, logFontPtr, false);
+			FontPicker.EnumFontFamiliesEx(hdc, logFontPtr, lpEnumFontFamExProc, 0, 0);
+			Marshal.FreeCoTaskMem(logFontPtr);
+			FontPicker.ReleaseDC(hWnd, new HandleRef(null, hdc));
 		}
 
 		/// <summary>
@@ -405,9 +405,9 @@ namespace ObdaTra
 			{
 				return true;
 			}
-			// Bit 4 is FontType.TrueType. NtmFlags is read only for TrueType faces. For other
-			// faces isOpenType is left unchanged.
-			if ((fontType & 4) != 0)
+			// NtmFlags is read only for TrueType faces. For other faces isOpenType is left
+			// unchanged.
+			if ((fontType & (int)FontType.TrueType) != 0)
 			{
 				this.isOpenType = ((newtextmetricex.NtmFlags & 262144) != 0);
 			}
@@ -591,10 +591,10 @@ namespace ObdaTra
 					catch
 					{
 					}
-					int num = (int)e.Graphics.MeasureString(text, font).Height;
-					if (e.Bounds.Height > num)
+					int textHeight = (int)e.Graphics.MeasureString(text, font).Height;
+					if (e.Bounds.Height > textHeight)
 					{
-						bounds.Y += (e.Bounds.Height - num) / 2;
+						bounds.Y += (e.Bounds.Height - textHeight) / 2;
 					}
 				}
 				e.Graphics.DrawString(text, font, brush, bounds);
@@ -720,42 +720,42 @@ namespace ObdaTra
 				{
 					selected.Dispose();
 				}
-				string text2;
+				string sample;
 				switch (this.comboBoxScript.Text)
 				{
 				case "Hebrew":
-					text2 = "AaBbתשסנ";
+					sample = "AaBbתשסנ";
 					break;
 				case "Arabic":
-					text2 = "AaBbزوەدج";
+					sample = "AaBbزوەدج";
 					break;
 				case "Greek":
-					text2 = "AaBbΑαΒβ";
+					sample = "AaBbΑαΒβ";
 					break;
 				case "Turkish":
-					text2 = "AaBbĞğŞş";
+					sample = "AaBbĞğŞş";
 					break;
 				case "Cyrillic":
-					text2 = "AaBbБбФф";
+					sample = "AaBbБбФф";
 					break;
 				case "Thai":
-					text2 = "AaBbอักษรไทย";
+					sample = "AaBbอักษรไทย";
 					break;
 				case "Vietnamese":
-					text2 = "AaBbƠơƯư";
+					sample = "AaBbƠơƯư";
 					break;
 				case "Central European":
-					text2 = "AaBbÁáÔô";
+					sample = "AaBbÁáÔô";
 					break;
 				default:
-					text2 = "AaBbYyZz";
+					sample = "AaBbYyZz";
 					break;
 				}
 				Color color = Color.FromName(this.comboBoxColor.Text);
-				SizeF sizeF = e.Graphics.MeasureString(text2, this.labelSample.Font);
+				SizeF sizeF = e.Graphics.MeasureString(sample, this.labelSample.Font);
 				using (Brush brush = new SolidBrush(color))
 				{
-					e.Graphics.DrawString(text2, this.labelSample.Font, brush, (float)this.labelSample.ClientRectangle.Left + ((float)this.labelSample.ClientRectangle.Width - sizeF.Width) / 2f, (float)this.labelSample.ClientRectangle.Top + ((float)this.labelSample.ClientRectangle.Height - sizeF.Height) / 2f);
+					e.Graphics.DrawString(sample, this.labelSample.Font, brush, this.labelSample.ClientRectangle.Left + (this.labelSample.ClientRectangle.Width - sizeF.Width) / 2f, this.labelSample.ClientRectangle.Top + (this.labelSample.ClientRectangle.Height - sizeF.Height) / 2f);
 				}
 			};
 			this.comboBoxColor.DrawMode = DrawMode.OwnerDrawFixed;
@@ -879,7 +879,7 @@ namespace ObdaTra
 			{
 				// Width and height are reduced by the pen width so the right and bottom edges stay
 				// inside the client area.
-				g.DrawRectangle(new Pen(this.ForeColor, (float)this._border), base.ClientRectangle.X, base.ClientRectangle.Y, base.ClientRectangle.Width - this._border, base.ClientRectangle.Height - this._border);
+				g.DrawRectangle(new Pen(this.ForeColor, this._border), base.ClientRectangle.X, base.ClientRectangle.Y, base.ClientRectangle.Width - this._border, base.ClientRectangle.Height - this._border);
 				return;
 			}
 			if (this._borderStyle == BorderStyle.Fixed3D)
@@ -891,28 +891,28 @@ namespace ObdaTra
 		/// <summary>
 		/// Accepts the typed size only if it parses and lies in (0, 99999). It must also be at
 		/// least MinSize and, when MaxSize is non-zero, at most MaxSize. Non-numeric text leaves
-		/// num at -1, so it fails. With MinSize 10 and MaxSize 0, "12.5" passes and "9" fails.
+		/// size at -1, so it fails. With MinSize 10 and MaxSize 0, "12.5" passes and "9" fails.
 		/// </summary>
 		private bool SizeIsOk()
 		{
-			float num = -1f;
+			float size = -1f;
 			try
 			{
-				num = float.Parse(this.comboBoxSize.Text);
+				size = float.Parse(this.comboBoxSize.Text);
 			}
 			catch
 			{
 			}
-			if (num > 0f && num < 99999f)
+			if (size > 0f && size < 99999f)
 			{
 				if (this.MaxSize != 0)
 				{
-					if ((double)num <= (double)this.MaxSize && (double)num >= (double)this.MinSize)
+					if (size <= this.MaxSize && size >= this.MinSize)
 					{
 						return true;
 					}
 				}
-				else if ((double)num >= (double)this.MinSize)
+				else if (size >= this.MinSize)
 				{
 					return true;
 				}
@@ -1511,11 +1511,11 @@ namespace ObdaTra
 
 			public int NtmFlags;
 
-			public int ExtendedFlags;
+			public int SizeEM;
 
-			public int FontType2;
+			public int CellHeight;
 
-			public int ReservedFlags;
+			public int AvgWidth;
 		}
 
 		/// <summary>

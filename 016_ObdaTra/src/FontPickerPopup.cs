@@ -255,7 +255,7 @@ namespace ObdaTra
 
             // Overwritten on every callback, so after a full enumeration symbols reflects only the
             // last script reported for the face, not whether any script was "Symbol".
-            symbols = (enumLogFont.scriptName == "Symbol") ? true : false;
+            symbols = enumLogFont.scriptName == "Symbol";
 
             // findScript is true only while comboBoxFont_SelectedIndexChanged refills the script
             // list; other callers (drawing, symbol filtering) just read symbols and openType.
@@ -275,7 +275,7 @@ namespace ObdaTra
             // openType is only written for TrueType entries; for raster or device fonts it keeps
             // its previous value, which may come from a different font.
             if ((fontType & (int)FontType.TrueTypeFont) > 0)
-                openType = ((nTextMetric.flags & 0x00040000) > 0) ? true : false;
+                openType = (nTextMetric.flags & 0x00040000) > 0;
 
             return (true);
 
@@ -1349,9 +1349,9 @@ namespace ObdaTra
             /// OpenType bit.
             /// </summary>
             public int flags;
-            public int revision;
-            public int checksum;
-            public int styleFlags;
+            public int sizeEM;
+            public int cellHeight;
+            public int avgWidth;
         }
         #endregion
 
