@@ -46,7 +46,7 @@ namespace ObdaTra
 		/// The last text handed to the tooltip. Setters compare against it to skip unchanged
 		/// values.
 		/// </summary>
-		string StoreTip = string.Empty;
+		string toolTipText = string.Empty;
 	
 		/// <summary>
 		/// CTOR
@@ -161,26 +161,26 @@ namespace ObdaTra
 		{
 			if( bevelLineType == BevelLineStyle.Single )
 			{
-				Pen pen8 = new Pen( this.ForeColor, 1f );
-				g.DrawLine( pen8, x1, y1, x2, y2 );
-				pen8.Dispose();
+				Pen pen = new Pen( this.ForeColor, 1f );
+				g.DrawLine( pen, x1, y1, x2, y2 );
+				pen.Dispose();
 			}
 			else
 			{
 				Pen pen;
-				Pen pen1;
+				Pen secondPen;
 
 				// Sunken puts the dark pen first and the light pen second, so the line looks cut
 				// into the surface. Any other style, Raised included, swaps the two pens.
 				if( bevelLineType == BevelLineStyle.Sunken )
 				{
 					pen = new Pen( SystemColors.ControlDark, 1f );
-					pen1 = new Pen( SystemColors.ControlLightLight, 1f );
+					secondPen = new Pen( SystemColors.ControlLightLight, 1f );
 				}
 				else
 				{
 					pen = new Pen( SystemColors.ControlLightLight, 1f );
-					pen1 = new Pen( SystemColors.ControlDark, 1f );
+					secondPen = new Pen( SystemColors.ControlDark, 1f );
 				}
 
 				if( this.m_orientation == Orientation.Horizontal )
@@ -189,21 +189,21 @@ namespace ObdaTra
 					// it. The two short end strokes close off each end of the two rows so they
 					// read as one bevelled bar.
 					g.DrawLine( pen, x1, y1, x2, y2 );
-					g.DrawLine( pen1, x1, y1 + 1, x2, y2 + 1 );
+					g.DrawLine( secondPen, x1, y1 + 1, x2, y2 + 1 );
 					g.DrawLine( pen, x1, y1, x1, y1 + 1 );
-					g.DrawLine( pen1, x2, y2, x2, y2 + 1 );
+					g.DrawLine( secondPen, x2, y2, x2, y2 + 1 );
 				}
 				else
 				{
 					// Vertical case: the same pattern turned on its side. The second pen draws the
 					// column one pixel to the right.
 					g.DrawLine( pen, x1, y1, x2, y2 );
-					g.DrawLine( pen1, x1 + 1, y1, x2 + 1, y2 );
+					g.DrawLine( secondPen, x1 + 1, y1, x2 + 1, y2 );
 					g.DrawLine( pen, x1, y1, x1 + 1, y1 );
-					g.DrawLine( pen1, x2, y2, x2 + 1, y2 );
+					g.DrawLine( secondPen, x2, y2, x2 + 1, y2 );
 				}
 				pen.Dispose();
-				pen1.Dispose();
+				secondPen.Dispose();
 			}
 		}
 
@@ -811,7 +811,7 @@ namespace ObdaTra
 		{
 			get
 			{
-				return StoreTip;
+				return toolTipText;
 			}
 			set
 			{
@@ -833,12 +833,12 @@ namespace ObdaTra
 				// changes to null or empty.
 				tp.Active = true;
 
-				if( StoreTip != value )
+				if( toolTipText != value )
 				{
-					StoreTip = value;
-					tp.SetToolTip( this, StoreTip );
+					toolTipText = value;
+					tp.SetToolTip( this, toolTipText );
 
-					if( StoreTip == null || StoreTip == string.Empty )
+					if( toolTipText == null || toolTipText == string.Empty )
 					{
 						tp.Active = false;
 					}
