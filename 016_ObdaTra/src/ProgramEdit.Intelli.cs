@@ -234,7 +234,7 @@ namespace ObdaTra
 	{
 		private ArrayList prompts;
 		private int index = 0;
-		internal Label Text1 = new Label();
+		internal Label promptLabel = new Label();
 
 		internal IntelliPromptPopup( ProgramEdit owner, ArrayList prompts )
 		{
@@ -245,10 +245,10 @@ namespace ObdaTra
 			TopMost = true;
 			KeyPreview = true;
 			BackColor = SystemColors.Info;
-			Text1.AutoSize = true;
-			Text1.Location = new Point( 2, 2 );
-			Text1.Click += ( s, e ) => Step( 1 );
-			Controls.Add( Text1 );
+			promptLabel.AutoSize = true;
+			promptLabel.Location = new Point( 2, 2 );
+			promptLabel.Click += ( s, e ) => Step( 1 );
+			Controls.Add( promptLabel );
 			KeyDown += ( s, e ) =>
 			{
 				if( e.KeyCode == Keys.Down ) Step( 1 );
@@ -265,7 +265,7 @@ namespace ObdaTra
 
 		internal int Index { get { return index; } }
 
-		internal string Prompt { get { return Text1.Text; } }
+		internal string Prompt { get { return promptLabel.Text; } }
 
 		/// <summary>
 		/// Shows the next (1) or previous (-1) overload, going round.
@@ -273,8 +273,8 @@ namespace ObdaTra
 		internal void Step( int delta )
 		{
 			index = ( index + delta + prompts.Count ) % prompts.Count;
-			Text1.Text = ( prompts.Count > 1 ? "(" + ( index + 1 ) + " of " + prompts.Count + ")  " : "" ) + prompts[index];
-			ClientSize = new Size( Text1.PreferredWidth + 6, Text1.PreferredHeight + 6 );
+			promptLabel.Text = ( prompts.Count > 1 ? "(" + ( index + 1 ) + " of " + prompts.Count + ")  " : "" ) + prompts[index];
+			ClientSize = new Size( promptLabel.PreferredWidth + 6, promptLabel.PreferredHeight + 6 );
 		}
 	}
 }
