@@ -780,13 +780,13 @@ namespace ObdaTra
 				Rectangle rectangle = new Rectangle(e.Bounds.X + 2, e.Bounds.Y + 2, width, height);
 				Pen pen = new Pen(this.ForeColor);
 				e.Graphics.DrawRectangle(pen, rectangle);
-				Brush brush2 = new SolidBrush(Color.FromName(this.comboBoxColor.Items[e.Index].ToString()));
-				e.Graphics.FillRectangle(brush2, rectangle);
+				Brush swatch = new SolidBrush(Color.FromName(this.comboBoxColor.Items[e.Index].ToString()));
+				e.Graphics.FillRectangle(swatch, rectangle);
 				Rectangle bounds = e.Bounds;
 				bounds.X += width + 4;
 				e.Graphics.DrawString(this.comboBoxColor.Items[e.Index].ToString(), this.Font, brush, bounds);
 				pen.Dispose();
-				brush2.Dispose();
+				swatch.Dispose();
 				if (brush != SystemBrushes.HighlightText)
 				{
 					brush.Dispose();

@@ -223,10 +223,10 @@ namespace ObdaTra
             // so it stays reachable while native code calls back into Report.
             CallBack cbe = new CallBack(this.Report);
 
-            IntPtr DC = new IntPtr();
+            IntPtr hdc = new IntPtr();
             // A handle of zero asks for the screen DC; it is released at the end of this method
             // with the same zero window handle.
-            DC = GetDC(new HandleRef(null, IntPtr.Zero));
+            hdc = GetDC(new HandleRef(null, IntPtr.Zero));
 
             IntPtr lpLogfont = IntPtr.Zero;
             lpLogfont = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(LogFont)));
@@ -234,11 +234,11 @@ namespace ObdaTra
             // fDeleteOld is false because the buffer is freshly allocated and holds no earlier
             // structure whose strings would need freeing.
             Marshal.StructureToPtr(e, lpLogfont, false);
-            EnumFontFamiliesEx(DC, lpLogfont, cbe, 0, 0);
+            EnumFontFamiliesEx(hdc, lpLogfont, cbe, 0, 0);
             // Freed only after EnumFontFamiliesEx has returned, since the enumeration reads the
             // LOGFONT during the call.
             Marshal.FreeCoTaskMem(lpLogfont);
-            ReleaseDC(new HandleRef(null, IntPtr.Zero), new HandleRef(null, DC));
+            ReleaseDC(new HandleRef(null, IntPtr.Zero), new HandleRef(null, hdc));
         }
 
         /// <summary>

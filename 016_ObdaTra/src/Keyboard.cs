@@ -775,89 +775,89 @@ namespace ObdaTra {
 		/// Shift while they are on. Pushed text is offset by one pixel to look pressed in.
 		/// </summary>
 		private void DrawButton(PaintEventArgs pe, int but) {
-			Rectangle br = GetButtonRectangle(but);
+			Rectangle rect = GetButtonRectangle(but);
 			// Keys too small to draw are skipped, which avoids zero or negative sizes in the
 			// drawing calls.
-			if (br.Width < 1 || br.Height < 1) {
+			if (rect.Width < 1 || rect.Height < 1) {
 				return;
 			}//if
-			Brush br1 = DrawingHelpers.CreateStyleBrush(br, buttonColorStyle, buttonColor1, buttonColor2);
+			Brush brush = DrawingHelpers.CreateStyleBrush(rect, buttonColorStyle, buttonColor1, buttonColor2);
 			if (button == but) {
 				if (useMouse || useFocus) {
 					if (buttonFlat) {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Pushed | ButtonState.Flat);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Pushed | ButtonState.Flat);
 					}//if
 					else {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Pushed);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Pushed);
 					}//else
-					br.Inflate(-2, -2);
-					pe.Graphics.FillRectangle(br1, br);
-					DrawText(pe.Graphics, br.X + br.Width / 2 + 1, br.Y + br.Height / 2 + 1, but);
+					rect.Inflate(-2, -2);
+					pe.Graphics.FillRectangle(brush, rect);
+					DrawText(pe.Graphics, rect.X + rect.Width / 2 + 1, rect.Y + rect.Height / 2 + 1, but);
 				}//if
 				else if (but == 28 && capsLock || ((but == 41 || but == 52) && shift)) {
 					if (buttonFlat) {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Pushed | ButtonState.Flat);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Pushed | ButtonState.Flat);
 					}//if
 					else {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Pushed);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Pushed);
 					}//else
-					br.Inflate(-2, -2);
-					pe.Graphics.FillRectangle(br1, br);
-					DrawText(pe.Graphics, br.X + br.Width / 2 + 1, br.Y + br.Height / 2 + 1, but);
+					rect.Inflate(-2, -2);
+					pe.Graphics.FillRectangle(brush, rect);
+					DrawText(pe.Graphics, rect.X + rect.Width / 2 + 1, rect.Y + rect.Height / 2 + 1, but);
 				}//else if
 				else {
 					if (buttonFlat) {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Flat);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Flat);
 					}//if
 					else {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Normal);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Normal);
 					}//else
-					br.Inflate(-2, -2);
-					pe.Graphics.FillRectangle(br1, br);
-					DrawText(pe.Graphics, br.X + br.Width / 2, br.Y + br.Height / 2, but);
+					rect.Inflate(-2, -2);
+					pe.Graphics.FillRectangle(brush, rect);
+					DrawText(pe.Graphics, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, but);
 				}//else
 				// Only character keys get a focus rectangle; the modifier keys show their state
 				// through the pushed look.
 				if (Focused && ((but != 28) && (but != 41) && (but != 52))) {
-					Rectangle r = Rectangle.Inflate(br, -3, -3);
+					Rectangle r = Rectangle.Inflate(rect, -3, -3);
 					ControlPaint.DrawFocusRectangle(pe.Graphics, r);
 				}//if
 			}//if
 			else {
 				if (but == 28 && capsLock || ((but == 41 || but == 52) && shift)) {
 					if (buttonFlat) {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Pushed | ButtonState.Flat);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Pushed | ButtonState.Flat);
 					} else {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Pushed);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Pushed);
 					}//else
-					br.Inflate(-2, -2);
-					pe.Graphics.FillRectangle(br1, br);
-					DrawText(pe.Graphics, br.X + br.Width / 2 + 1, br.Y + br.Height / 2 + 1, but);
+					rect.Inflate(-2, -2);
+					pe.Graphics.FillRectangle(brush, rect);
+					DrawText(pe.Graphics, rect.X + rect.Width / 2 + 1, rect.Y + rect.Height / 2 + 1, but);
 				}//if
 				else {
 					if (buttonFlat) {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Flat);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Flat);
 					} else {
-						ControlPaint.DrawButton(pe.Graphics, br, ButtonState.Normal);
+						ControlPaint.DrawButton(pe.Graphics, rect, ButtonState.Normal);
 					}//else
-					br.Inflate(-2, -2);
-					pe.Graphics.FillRectangle(br1, br);
-					DrawText(pe.Graphics, br.X + br.Width / 2, br.Y + br.Height / 2, but);
+					rect.Inflate(-2, -2);
+					pe.Graphics.FillRectangle(brush, rect);
+					DrawText(pe.Graphics, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, but);
 				}//else
 			}//else
-			br1.Dispose();
+			brush.Dispose();
 		} // DrawButton()
 
 
 		private void DrawText(Graphics g, int x, int y, int but)
 		{
 			string text = GetButtonsText(but);
-			SolidBrush br = new SolidBrush(ForeColor);
+			SolidBrush brush = new SolidBrush(ForeColor);
 			// GenericTypographic leaves out the default padding, so half the measured size centres
 			// the label on (x, y).
 			SizeF size = g.MeasureString(text, Font, 1000, StringFormat.GenericTypographic);
-			g.DrawString(text, Font, br, (int)(x - (size.Width / 2)), (int)(y - (size.Height / 2)), StringFormat.GenericTypographic);
-			br.Dispose();
+			g.DrawString(text, Font, brush, (int)(x - (size.Width / 2)), (int)(y - (size.Height / 2)), StringFormat.GenericTypographic);
+			brush.Dispose();
 		} // DrawText()
 
 
