@@ -14,27 +14,27 @@ namespace ObdaTra
     {
       if(e.Value is BorderSide)
       {
-        BorderSide s1 = (BorderSide)e.Value;
-        Rectangle r1 = new Rectangle(e.Bounds.Location, e.Bounds.Size);
-        r1.Inflate(-3, -3);
-        Pen p1 = new Pen(Color.Black, 1);
-        if((s1 & BorderSide.Left) == BorderSide.Left)
+        BorderSide sides = (BorderSide)e.Value;
+        Rectangle rect = new Rectangle(e.Bounds.Location, e.Bounds.Size);
+        rect.Inflate(-3, -3);
+        Pen pen = new Pen(Color.Black, 1);
+        if((sides & BorderSide.Left) == BorderSide.Left)
         {
-          e.Graphics.DrawLine(p1, r1.Left, r1.Top, r1.Left, r1.Bottom - 1);
+          e.Graphics.DrawLine(pen, rect.Left, rect.Top, rect.Left, rect.Bottom - 1);
         }
-        if((s1 & BorderSide.Right) == BorderSide.Right)
+        if((sides & BorderSide.Right) == BorderSide.Right)
         {
-          e.Graphics.DrawLine(p1, r1.Right - 1, r1.Top, r1.Right - 1, r1.Bottom - 1);
+          e.Graphics.DrawLine(pen, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
         }
-        if((s1 & BorderSide.Top) == BorderSide.Top)
+        if((sides & BorderSide.Top) == BorderSide.Top)
         {
-          e.Graphics.DrawLine(p1, r1.Left, r1.Top, r1.Right - 1, r1.Top);
+          e.Graphics.DrawLine(pen, rect.Left, rect.Top, rect.Right - 1, rect.Top);
         }
-        if((s1 & BorderSide.Bottom) == BorderSide.Bottom)
+        if((sides & BorderSide.Bottom) == BorderSide.Bottom)
         {
-          e.Graphics.DrawLine(p1, r1.Left, r1.Bottom - 1, r1.Right - 1, r1.Bottom - 1);
+          e.Graphics.DrawLine(pen, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
         }
-        p1.Dispose();
+        pen.Dispose();
       }
     }
   }

@@ -15,8 +15,8 @@ namespace ObdaTra
     {
       if(e.Value is ColorStyle)
       {
-        ColorStyle ss1 = (ColorStyle)e.Value;
-        DrawingHelpers.FillRectangleStyled(e.Graphics, e.Bounds, ss1);
+        ColorStyle style = (ColorStyle)e.Value;
+        DrawingHelpers.FillRectangleStyled(e.Graphics, e.Bounds, style);
       }
     }
   }

@@ -26,16 +26,16 @@ namespace ObdaTra
           this.edSvc = (IWindowsFormsEditorService) provider.GetService(typeof(IWindowsFormsEditorService));
           if(edSvc != null)
           {
-            DirectionPicker dp1 = new DirectionPicker();
-            dp1.BackColor = SystemColors.Control;
-            dp1.Dock = DockStyle.Fill;
-            dp1.ButtonDown += new EventHandler(this.ButtonDown);
+            DirectionPicker picker = new DirectionPicker();
+            picker.BackColor = SystemColors.Control;
+            picker.Dock = DockStyle.Fill;
+            picker.ButtonDown += new EventHandler(this.ButtonDown);
             if(value is DirectionType)
             {
-              dp1.Direction = (DirectionType)value;
+              picker.Direction = (DirectionType)value;
             }
-            edSvc.DropDownControl(dp1);
-            value = dp1.Direction;
+            edSvc.DropDownControl(picker);
+            value = picker.Direction;
           }
         }
       }

@@ -111,12 +111,12 @@ namespace ObdaTra
             this.populateSizes();
 
             // add bitmaps for font types
-            Bitmap ttbpm = new
+            Bitmap trueTypeBitmap = new
             Bitmap(typeof(Win32Methods), "Resources.truetype.bmp");
-            bitmapTypes.Images.Add(ttbpm);
-            Bitmap otbpm = new
+            bitmapTypes.Images.Add(trueTypeBitmap);
+            Bitmap openTypeBitmap = new
             Bitmap(typeof(Win32Methods), "Resources.opentype.bmp");
-            bitmapTypes.Images.Add(otbpm);
+            bitmapTypes.Images.Add(openTypeBitmap);
             // Magenta pixels in the type bitmaps are drawn as transparent.
             bitmapTypes.TransparentColor = Color.FromArgb(255,
             0, 255);

@@ -14,13 +14,13 @@ namespace ObdaTra
     {
       if(e.Value is LineStyle)
       {
-        LineStyle ss1 = (LineStyle)e.Value;
-        Rectangle r1 = new Rectangle(e.Bounds.Location, e.Bounds.Size);
-        r1.Inflate(-3, -3);
-        Pen p1 = new Pen(Color.Black, 1);
-        p1.DashStyle = DrawingHelpers.ToDashStyle(ss1);
-        e.Graphics.DrawLine(p1, r1.Left, r1.Top + r1.Height / 2, r1.Right, r1.Top + r1.Height / 2);
-        p1.Dispose();
+        LineStyle style = (LineStyle)e.Value;
+        Rectangle rect = new Rectangle(e.Bounds.Location, e.Bounds.Size);
+        rect.Inflate(-3, -3);
+        Pen pen = new Pen(Color.Black, 1);
+        pen.DashStyle = DrawingHelpers.ToDashStyle(style);
+        e.Graphics.DrawLine(pen, rect.Left, rect.Top + rect.Height / 2, rect.Right, rect.Top + rect.Height / 2);
+        pen.Dispose();
       }
     }
   }

@@ -14,36 +14,36 @@ namespace ObdaTra
     {
       if(e.Value is ShapeType)
       {
-        ShapeType ss1 = (ShapeType)e.Value;
-        Rectangle r1 = new Rectangle(e.Bounds.Location, e.Bounds.Size);
-        r1.Inflate(-3, -3);
-        Pen p1 = new Pen(Color.Black, 1);
-        if(ss1 == ShapeType.Rectangle)
+        ShapeType shape = (ShapeType)e.Value;
+        Rectangle rect = new Rectangle(e.Bounds.Location, e.Bounds.Size);
+        rect.Inflate(-3, -3);
+        Pen pen = new Pen(Color.Black, 1);
+        if(shape == ShapeType.Rectangle)
         {
-          e.Graphics.DrawRectangle(p1, r1.X, r1.Y, r1.Width - 1, r1.Height - 1);
+          e.Graphics.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
         }
         else
         {
-          if(ss1 == ShapeType.Ellipse)
+          if(shape == ShapeType.Ellipse)
           {
-            e.Graphics.DrawEllipse(p1, r1.X, r1.Y, r1.Width - 1, r1.Height - 1);
+            e.Graphics.DrawEllipse(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
           }
           else
           {// triangle
-            if(ss1 == ShapeType.Triangle){
-              e.Graphics.DrawLine(p1, r1.Left, r1.Bottom, r1.Left + r1.Width / 2, r1.Top);
-              e.Graphics.DrawLine(p1, r1.Left + r1.Width / 2, r1.Top, r1.Right - 1, r1.Bottom);
-              e.Graphics.DrawLine(p1, r1.Right - 1, r1.Bottom, r1.Left, r1.Bottom);
+            if(shape == ShapeType.Triangle){
+              e.Graphics.DrawLine(pen, rect.Left, rect.Bottom, rect.Left + rect.Width / 2, rect.Top);
+              e.Graphics.DrawLine(pen, rect.Left + rect.Width / 2, rect.Top, rect.Right - 1, rect.Bottom);
+              e.Graphics.DrawLine(pen, rect.Right - 1, rect.Bottom, rect.Left, rect.Bottom);
             }
-            else if(ss1 == ShapeType.Rhombus){
-              e.Graphics.DrawLine(p1, r1.Left, r1.Top + r1.Height / 2, r1.Left + r1.Width / 2, r1.Top);
-              e.Graphics.DrawLine(p1, r1.Left + r1.Width / 2, r1.Top, r1.Right - 1, r1.Top + r1.Height / 2);
-              e.Graphics.DrawLine(p1, r1.Right - 1, r1.Top + r1.Height / 2, r1.Left + r1.Width / 2, r1.Bottom - 1);
-              e.Graphics.DrawLine(p1, r1.Left + r1.Width / 2, r1.Bottom - 1, r1.Left, r1.Top + r1.Height / 2);
+            else if(shape == ShapeType.Rhombus){
+              e.Graphics.DrawLine(pen, rect.Left, rect.Top + rect.Height / 2, rect.Left + rect.Width / 2, rect.Top);
+              e.Graphics.DrawLine(pen, rect.Left + rect.Width / 2, rect.Top, rect.Right - 1, rect.Top + rect.Height / 2);
+              e.Graphics.DrawLine(pen, rect.Right - 1, rect.Top + rect.Height / 2, rect.Left + rect.Width / 2, rect.Bottom - 1);
+              e.Graphics.DrawLine(pen, rect.Left + rect.Width / 2, rect.Bottom - 1, rect.Left, rect.Top + rect.Height / 2);
             }
           }
         }
-        p1.Dispose();
+        pen.Dispose();
       }
     }
   }

@@ -25,17 +25,17 @@ namespace ObdaTra
        object value)
     {
       string res = (string) value;
-      TextEditorForm te1 = new TextEditorForm();
-      te1.Text = res;
+      TextEditorForm editor = new TextEditorForm();
+      editor.Text = res;
       IWindowsFormsEditorService svc = (IWindowsFormsEditorService)sp.GetService(
           typeof(IWindowsFormsEditorService)
        );
 
-      if(System.Windows.Forms.DialogResult.OK == svc.ShowDialog(te1))
+      if(System.Windows.Forms.DialogResult.OK == svc.ShowDialog(editor))
       {
-        res = te1.Text;
+        res = editor.Text;
       }
-      te1.Dispose();
+      editor.Dispose();
       return res;
     }
   }
