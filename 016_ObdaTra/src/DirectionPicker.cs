@@ -412,7 +412,7 @@ namespace ObdaTra
             return direction;
         }
 
-        #region Overriden Members
+        #region Overridden Members
         /// <summary>
         /// Overrides <see cref="Control.DefaultSize"/>.
         /// </summary>

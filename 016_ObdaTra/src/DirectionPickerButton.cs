@@ -122,7 +122,7 @@ namespace ObdaTra
         }
         #endregion
 
-        #region Overriden Members
+        #region Overridden Members
         /// <summary>
         /// Overrides <see cref="Control.DefaultSize"/>.
         /// </summary>
@@ -244,7 +244,7 @@ namespace ObdaTra
         {
             InitializeComponent();
 
-            Win32Methods.SetWindowLong(Handle, -16, 0x40000000);
+            Win32Methods.SetWindowLong(Handle, FontPickerPopup.GwlStyle, (int)FontPickerPopup.WsChild);
 
             this.owner = c;
             this.TopMost = true;

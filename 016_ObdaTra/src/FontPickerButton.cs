@@ -488,7 +488,7 @@ namespace ObdaTra {
 
 		#endregion
 
-		#region Overriden events
+		#region Overridden events
 
 		/// <summary>
 		/// A small fixed default that suits a toolbar-style button, 32 wide by 23 high. The

@@ -278,8 +278,8 @@ namespace ObdaTra{
 			// throws for values of zero or less.
 			get{ return (int)this.timer.Interval; }
 			set{
-				if(this.timer.Interval!=(double)value){
-					this.timer.Interval=(double)value;
+				if(this.timer.Interval!=value){
+					this.timer.Interval=value;
 				}
 			}
 		}
