@@ -9,6 +9,7 @@ public class StarSpaceTests
     {
         Space space = Demo.Field<Space>(form, "starSpace" + n);
         space.Stop();
+        space.Reset();
         return space;
     }
 
